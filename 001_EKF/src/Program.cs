@@ -39,8 +39,11 @@ namespace EKF
                 Log.Log.AppTempDataPath = Global.Environment.Instance.tempdataFolderPath;
                 Log.Log.AppVersion = ConfigurationManager.AppSettings["ProductName"].ToString();
                 Log.Log.initExceptionEnvironment();
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += Application_ThreadException;
+                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
-                if (Global.Environment.Instance.languageCode != LanguageCode.NULL)
+                if (Global.Environment.Instance.languageCode != LanguageCode.none)
                 {
                     // Enum names use an underscore, but culture names need a hyphen, so zh_TW
                     // becomes "zh-TW".

@@ -353,7 +353,7 @@ namespace Global
             {
                 //得到電台訊息
                 Log.UniRadioBaseInfo info = new Log.UniRadioBaseInfo();
-                if (errorCode == FenleRo.UniErrorCode.UniErrorCode_None && data != IntPtr.Zero)
+                if (errorCode == FenleRo.UniErrorCode.UniErr_OK && data != IntPtr.Zero)
                 {
                     info = (Log.UniRadioBaseInfo)Marshal.PtrToStructure(data, typeof(Log.UniRadioBaseInfo));
                     DeviceInfo = info;
@@ -371,7 +371,7 @@ namespace Global
                 {
                     // An empty path means no file was received.
                     String recvFilePath = String.Empty;
-                    if (errorCode == FenleRo.UniErrorCode.UniErrorCode_None && data != IntPtr.Zero)
+                    if (errorCode == FenleRo.UniErrorCode.UniErr_OK && data != IntPtr.Zero)
                     {
                         recvFilePath = Marshal.PtrToStringAnsi(data);
                     }
@@ -387,7 +387,7 @@ namespace Global
                     FenleRo.UniCodePlugValue codePlug = new FenleRo.UniCodePlugValue();
                     // 0xFF marks "no data", so handlers can tell a failed read from a real result.
                     codePlug.result = 0xFF;
-                    if (errorCode == FenleRo.UniErrorCode.UniErrorCode_None && data != IntPtr.Zero)
+                    if (errorCode == FenleRo.UniErrorCode.UniErr_OK && data != IntPtr.Zero)
                     {
                         codePlug.result = Marshal.ReadByte(data, 0);
                         // The length is little-endian in bytes 1 and 2. For example, bytes 0x10
