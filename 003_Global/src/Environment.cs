@@ -71,6 +71,7 @@ namespace Global
             helpPagePath = programFolderPath + "Help" + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(userdataFolderPath);
             Directory.CreateDirectory(tempdataFolderPath);
+            copyMissingSettings(programFolderPath + "Settings", userdataFolderPath + "Settings");
 
             productName = setting("ProductName", "EKF");
             appShowName = setting("AppShowName", productName);
@@ -84,6 +85,20 @@ namespace Global
 
             string stepItemFile = programFolderPath + setting("StepItemFile", "StepItem.xml");
             stepItemXml = File.Exists(stepItemFile) ? File.ReadAllText(stepItemFile) : string.Empty;
+        }
+
+        /// <summary>
+        /// The settings files that ship with the program land in the user's folder when missing there.
+        /// </summary>
+        private static void copyMissingSettings(string shippedFolder, string userFolder)
+        {
+            Directory.CreateDirectory(userFolder);
+            if (!Directory.Exists(shippedFolder)) return;
+            foreach (string file in Directory.GetFiles(shippedFolder))
+            {
+                string target = Path.Combine(userFolder, Path.GetFileName(file));
+                if (!File.Exists(target)) File.Copy(file, target);
+            }
         }
 
         private static string setting(string key, string defaultValue)

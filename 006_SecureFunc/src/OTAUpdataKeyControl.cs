@@ -287,7 +287,7 @@ namespace SecureFunc
             }
             else
             {
-                if (e.errorCode == FenleRo.UniErrorCode.UERR_SUCCESS)
+                if (e.errorCode == Global.FenleRo.UniErrorCode.UniErr_OK)
                 {
                     if (this.m_r != null) this.m_r["Status"] = Properties.Resources.P_Success;
                 }
@@ -312,14 +312,14 @@ namespace SecureFunc
         /// <returns></returns>
         private byte[] convertKeyValue(AlgorithmIDType type, string strLen64)
         {
-            // Key length in bytes by algorithm: 3DES 16, DES 8, RC4 5, and 32 for every other
+            // Key length in bytes by algorithm: AES-128 16, DES 8, URC4 5, and 32 for every other
             // algorithm.
             int len = 32;
-            if (type == AlgorithmIDType.ALGO3DES)
+            if (type == AlgorithmIDType.AlgorithmIDType_AES128)
                 len = 16;
-            else if (type == AlgorithmIDType.ALGODES)
+            else if (type == AlgorithmIDType.AlgorithmIDType_AES)
                 len = 8;
-            else if (type == AlgorithmIDType.ALGORC4)
+            else if (type == AlgorithmIDType.AlgorithmIDType_URC4)
                 len = 5;
             else
                 len = 32;

@@ -84,7 +84,7 @@ namespace SecureFunc
         {
             // Returns -2 without sending when the board is not connected; otherwise returns the
             // request id from the API.
-            if (Global.FenleRoController.Instance().ConnectStatus != FenleRo.UniConnectStatus.UNI_UNIRADIOBOARD_CONNECT_SUCCESS)
+            if (Global.FenleRoController.Instance().ConnectStatus != Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected)
                 return -2;
             m_sendDataReqId = Global.FenleRoController.Instance().sendChangeEncrytionKey(key);
             return m_sendDataReqId;
@@ -302,18 +302,18 @@ namespace SecureFunc
         }
 
         /// <summary>
-        /// Parses a hex string into a fixed-length key for the algorithm: AES-128 16 bytes, DES-56
-        /// 8, TDES-104 5, anything else 32. Longer input is cut off at the key length; shorter
+        /// Parses a hex string into a fixed-length key for the algorithm: AES-128 16 bytes, DES 8,
+        /// URC4 5, anything else 32. Longer input is cut off at the key length; shorter
         /// input leaves trailing zero bytes.
         /// </summary>
         private byte[] convertKeyValue(AlgorithmIDType type, String strLen64)
         {
             int key_len = 32;
-            if (type == AlgorithmIDType.ALGORITHM_AES_128)
+            if (type == AlgorithmIDType.AlgorithmIDType_AES128)
                 key_len = 16;
-            else if (type == AlgorithmIDType.ALGORITHM_DES_56)
+            else if (type == AlgorithmIDType.AlgorithmIDType_AES)
                 key_len = 8;
-            else if (type == AlgorithmIDType.ALGORITHM_TDES_104)
+            else if (type == AlgorithmIDType.AlgorithmIDType_URC4)
                 key_len = 5;
             else
                 key_len = 32;
@@ -395,7 +395,7 @@ namespace SecureFunc
                         }
                         json_key.count = i;
 
-                        if (Global.FenleRoController.Instance().ConnectStatus != FenleRo.UniConnectStatus.UNI_UNIRADIOBOARD_CONNECT_SUCCESS)
+                        if (Global.FenleRoController.Instance().ConnectStatus != Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected)
                         {
                             // A negative request id makes the branch below report every key in the
                             // batch as failed and move straight on.

@@ -79,7 +79,7 @@ namespace SecureFunc
                 this.BeginInvoke(new MethodInvoker(() => notifyUIAndLog(errorCode)));
             else
             {
-                if (errorCode == UniKVLErrorCode.KVL_ERR_OK)
+                if (errorCode == UniKVLErrorCode.UniErr_OK)
                 {
                     // After a successful erase, the active key set goes back to key set 1, with
                     // the current one as the superseded set; nothing is sent if 1 is already
@@ -96,7 +96,7 @@ namespace SecureFunc
                 if (m_waitForm != null)
                 {
                     string alert = string.Empty;
-                    if (errorCode == UniKVLErrorCode.KVL_ERR_OK)
+                    if (errorCode == UniKVLErrorCode.UniErr_OK)
                     {
                         alert = Resources.P_RemovingAllKeyFinish;
                         m_waitForm.updateProgressBar();

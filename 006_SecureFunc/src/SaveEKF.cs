@@ -143,9 +143,9 @@ namespace SecureFunc
                 // password text boxes have been cleared, so empty strings are passed on.
                 Global.Security need;
                 if (cbxNeedPassword.Checked)
-                    need = Global.Security.Encrypt;
+                    need = Global.Security.Security_true;
                 else
-                    need = Global.Security.Plaintext;
+                    need = Global.Security.Security_false;
                 // The three tables are written in key, group, group-key order into one temporary
                 // text file, which is then packed into the EKF file.
                 List<DataTable> dtlist = new List<DataTable>();

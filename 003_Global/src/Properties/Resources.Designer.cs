@@ -96,5 +96,32 @@ namespace Global.Properties {
                 return ResourceManager.GetString("P_Unencrypted", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The key file has expired..
+        /// </summary>
+        internal static string P_EKFFileExpired {
+            get {
+                return ResourceManager.GetString("P_EKFFileExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file is not a valid key file..
+        /// </summary>
+        internal static string P_InvalidEKFFile {
+            get {
+                return ResourceManager.GetString("P_InvalidEKFFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The password is not correct..
+        /// </summary>
+        internal static string P_WrongPassword {
+            get {
+                return ResourceManager.GetString("P_WrongPassword", resourceCulture);
+            }
+        }
     }
 }
