@@ -63,6 +63,8 @@ namespace SecureFunc
                 List<DataTable> tablelist = new List<DataTable>();
                 Global.CsvFileConverter.readTxtFile(path, out tablelist);
                 GetDataTable(tablelist);
+                nameTable(m_tabDataGroupSetting, "tabGroup", "Uuid", "GroupName");
+                nameTable(m_tabDataGroupAndKey, "tabGroupkey", "GroupUuid", "KeyUuid");
                 return true;
             }
             catch (Exception)
@@ -93,6 +95,18 @@ namespace SecureFunc
                 {
                     Instance.m_tabDataGroupAndKey = dt.Copy();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A file without groups still gets the group tables, named and with their columns.
+        /// </summary>
+        private static void nameTable(DataTable table, string name, params string[] columns)
+        {
+            table.TableName = name;
+            foreach (string column in columns)
+            {
+                if (!table.Columns.Contains(column)) table.Columns.Add(column);
             }
         }
 

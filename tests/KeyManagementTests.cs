@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Global;
+using SecureFunc;
+using Xunit;
+
+namespace EKF.Tests
+{
+    /// <summary>
+    /// The key-management view as BrowseForEncryptionKeyFile joins it: an EKF file read by
+    /// EKFFileConverter, handed to KeyManagementControl.initFileParam, its steps shown in a window.
+    /// </summary>
+    public class KeyManagementTests : IDisposable
+    {
+        private static readonly string samplePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "Sample.ekf");
+        private readonly Form m_host = new Form { Size = new Size(1200, 700) };
+        private readonly KeyManagementControl m_view = new KeyManagementControl();
+
+        public KeyManagementTests()
+        {
+            m_host.Show();
+        }
+
+        public void Dispose()
+        {
+            m_host.Dispose();
+        }
+
+        /// <summary>
+        /// Opens the file as the browse view does and shows its first step, the key list.
+        /// </summary>
+        private EncryptionKeyList open(string path, string pwd, bool isAdmin)
+        {
+            string err = "";
+            EKFParam param = EKFFileConverter.ReadFile(pwd, isAdmin, path, ref err);
+            Assert.Equal("", err);
+            m_view.initFileParam(param.filePath, isAdmin);
+            File.Delete(param.filePath);
+            m_view.initControl(m_host, m_host.ClientRectangle);
+            Control control = find<Control>(m_view, "dgvKeyList");
+            while (!(control is EncryptionKeyList)) control = control.Parent;
+            return (EncryptionKeyList)control;
+        }
+
+        private static T find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        private static string saveEKF(string adminPwd, string operatorPwd)
+        {
+            string txt = Path.GetTempFileName();
+            string ekf = txt + ".ekf";
+            Assert.True(CsvFileConverter.writeTxtFile(txt, new List<DataTable> { SecurityDataController.Instance.m_tabDataAllKeySetting,
+                SecurityDataController.Instance.m_tabDataGroupSetting, SecurityDataController.Instance.m_tabDataGroupAndKey }));
+            Assert.True(EKFFileConverter.SaveEKFFile(Security.Security_true, new DateTime(2099, 12, 31), adminPwd, operatorPwd, txt, ekf));
+            return ekf;
+        }
+
+        [Fact]
+        public void KeysShownInSettingBasesAndKeptThroughAnEncryptedSave()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            DataGridView grid = find<DataGridView>(keyList, "dgvKeyList");
+            Assert.Equal(3, grid.Rows.Count);
+            DataRow kek = ((DataTable)grid.DataSource).Select("KeyAlias='Key0003'")[0];
+            Assert.Equal("61440", kek["CKRID"]);
+            Assert.Equal("3", kek["KeyID"]);
+            Assert.True(find<Control>(keyList, "btnNewKey").Visible);
+
+            Assert.True(keyList.addNewRow("Added", "DES", "TEK", "7", "26", "0011223344556677", out string err), err);
+            m_view.saveData();
+            string ekf = saveEKF("administrator-password", "operator-password-1");
+
+            keyList = open(ekf, "operator-password-1", false);
+            grid = find<DataGridView>(keyList, "dgvKeyList");
+            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal("1A", ((DataTable)grid.DataSource).Select("KeyAlias='Added'")[0]["KeyID"]);
+            Assert.False(Global.Environment.Instance.isAdmin);
+            Assert.False(find<Control>(keyList, "btnNewKey").Visible);
+            Assert.False(find<Control>(keyList, "btnDeleteKey").Visible);
+        }
+
+        [Fact]
+        public void AddKeyRefusesUsedAliasCkridAndKeyId()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            string err;
+            Assert.False(keyList.addNewRow("Key0001", "DES", "TEK", "9", "9", "0011223344556677", out err));
+            Assert.Equal(SecureFunc.Properties.Resources.EncryptionKeyList_KeyAliasExist, err);
+            Assert.False(keyList.addNewRow("New", "DES", "TEK", "2", "9", "0011223344556677", out err));
+            Assert.Equal(SecureFunc.Properties.Resources.EncryptionKeyList_CKRIDExist, err);
+            Assert.False(keyList.addNewRow("New", "DES", "TEK", "9", "3", "0011223344556677", out err));
+            Assert.Equal(SecureFunc.Properties.Resources.EncryptionKeyList_KeyIDExist, err);
+        }
+
+        [Fact]
+        public void AddKeyDialogRefusesEmptyAliasAndShortValue()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            using (frmAddEncryptionKey form = new frmAddEncryptionKey(keyList, false))
+            {
+                form.Show();
+                find<TextBox>(form, "boxKeyAlias").Text = "";
+                List<string> messages = Dialogs.Answer(() => find<Button>(form, "btnOk").PerformClick(), "btnOK");
+                find<TextBox>(form, "boxKeyAlias").Text = "Fresh";
+                find<TextBox>(form, "boxKeyValue").Text = "ABCD";
+                messages.AddRange(Dialogs.Answer(() => find<Button>(form, "btnOk").PerformClick(), "btnOK"));
+                Assert.Equal(new[] { SecureFunc.Properties.Resources.frmAddEncryptionKey_KeyAliasEmpty,
+                    string.Format(SecureFunc.Properties.Resources.frmAddEncryptionKey_KeyValueLessThan, 64) }, messages);
+            }
+            Assert.Equal(3, find<DataGridView>(keyList, "dgvKeyList").Rows.Count);
+        }
+
+        [Fact]
+        public void AutoGenerateSkipsUsedIdsAndKeepsKekRange()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            keyList.autoGenerateKeys("3", "Auto", "URC4", "KEK", "61440", "3");
+            DataRow[] made = ((DataTable)find<DataGridView>(keyList, "dgvKeyList").DataSource).Select("KeyAlias LIKE 'Auto*'");
+            Assert.Equal(3, made.Length);
+            foreach (DataRow row in made)
+            {
+                int ckrid = Convert.ToInt32(row["CKRID"]);
+                Assert.InRange(ckrid, 61441, 65535);
+                Assert.NotEqual(3, Convert.ToInt32(row["KeyID"].ToString(), 16));
+                Assert.Equal(10, row["KeyValue"].ToString().Length);
+            }
+            Assert.Equal(3, made.Select(r => r["CKRID"]).Distinct().Count());
+        }
+
+        [Fact]
+        public void DeleteKeysDropsTheirGroupLinks()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            DataGridView grid = find<DataGridView>(keyList, "dgvKeyList");
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["colKeyName"].Value.ToString() == "Key0001").Selected = true;
+            Dialogs.Answer(() => find<Button>(keyList, "btnDeleteKey").PerformClick(), "btnYes");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Single(SecurityDataController.Instance.m_tabDataGroupAndKey.Rows.Cast<DataRow>());
+        }
+
+        [Fact]
+        public void SaveRefusesShortUnconfirmedOrEqualPasswords()
+        {
+            using (SaveEKF form = new SaveEKF())
+            {
+                Func<string, string, string, string, string> check = (admin, adminAgain, op, opAgain) =>
+                {
+                    find<TextBox>(form, "tbxAdminPassword").Text = admin;
+                    find<TextBox>(form, "tbxConfirmAdminPassword").Text = adminAgain;
+                    find<TextBox>(form, "tbxOperatorPassword").Text = op;
+                    find<TextBox>(form, "tbxConfirmOperatorPassword").Text = opAgain;
+                    object[] args = { "" };
+                    bool ok = (bool)typeof(SaveEKF).GetMethod("checkPWD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args);
+                    return ok ? null : (string)args[0];
+                };
+                string good = "0123456789abcdef";
+                Assert.Null(check(good, good, good + "x", good + "x"));
+                Assert.NotNull(check("short", "short", good, good));
+                Assert.NotNull(check(good, good + "x", good + "y", good + "y"));
+                Assert.NotNull(check(good, good, good, good));
+            }
+        }
+    }
+}
