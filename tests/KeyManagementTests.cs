@@ -168,5 +168,77 @@ namespace EKF.Tests
                 Assert.NotNull(check(good, good, good, good));
             }
         }
+
+        /// <summary>
+        /// Shows the key-group step and adds a group named name; in its key dialog the keys are
+        /// all ticked (or none) and saved. Returns the messages shown.
+        /// </summary>
+        private List<string> addGroup(string name, bool tickKeys)
+        {
+            find<Button>(m_view, "Cmd_KeyGroup").PerformClick();
+            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
+            find<TextBox>(groups, "tbxGroupName").Text = name;
+            return Dialogs.Answer(() => find<Button>(groups, "btnAddGroup").PerformClick(), form =>
+            {
+                if (form is AddKeysInGroup)
+                {
+                    if (tickKeys) find<Button>(form, "btnSlelecAll").PerformClick();
+                    find<Button>(form, "BtnSave").PerformClick();
+                }
+                else find<Button>(form, "btnOK").PerformClick();
+            });
+        }
+
+        private static string[] groupNames()
+        {
+            return SecurityDataController.Instance.m_tabDataGroupSetting.Rows.Cast<DataRow>().Select(r => r["GroupName"].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void GroupsAddedAndDeletedKeepTheirKeysThroughSave()
+        {
+            open(samplePath, "", true);
+            Assert.Empty(addGroup("Alpha", true));
+            Assert.Empty(addGroup("Beta", true));
+            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
+            DataGridView grid = find<DataGridView>(groups, "dgvGroupList");
+            Assert.Equal(string.Format(SecureFunc.Properties.Resources.KeyGroupList_NumOfKeys, 3), grid.Rows[1].Cells["colKeys"].Value);
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Dialogs.Answer(() => find<Button>(groups, "btnDeleteGroup").PerformClick(), "btnYes");
+            Assert.Equal(new[] { "Alpha", "Beta" }, groupNames());
+
+            m_view.saveData();
+            open(saveEKF("administrator-password", "operator-password-1"), "administrator-password", true);
+            Assert.Equal(new[] { "Alpha", "Beta" }, groupNames());
+            Assert.Equal(6, SecurityDataController.Instance.m_tabDataGroupAndKey.Rows.Count);
+        }
+
+        [Fact]
+        public void GroupWithUsedNameOrNoKeysIsRefused()
+        {
+            open(samplePath, "", true);
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.KeyGroupList_GroupExist }, addGroup("Group1", true));
+            List<string> shown = addGroup("Empty", false);
+            Assert.Contains(SecureFunc.Properties.Resources.KeyGroupList_ZeroKey, shown);
+            Assert.Equal(new[] { "Group1" }, groupNames());
+        }
+
+        [Fact]
+        public void OperatorSeesGroupsReadOnly()
+        {
+            open(samplePath, "", true);
+            m_view.saveData();
+            open(saveEKF("administrator-password", "operator-password-1"), "operator-password-1", false);
+            find<Button>(m_view, "Cmd_KeyGroup").PerformClick();
+            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
+            Assert.False(find<Control>(groups, "btnAddGroup").Visible);
+            Assert.False(find<Control>(groups, "btnDeleteGroup").Visible);
+            using (AddKeysInGroup form = new AddKeysInGroup(groups, "Group1", SecurityDataController.Instance.m_tabDataGroupSetting.Rows[0]["Uuid"].ToString()))
+            {
+                Assert.False(find<Control>(form, "BtnSave").Enabled);
+                Assert.Equal("2", find<Control>(form, "labSelectedNum").Text);
+            }
+        }
     }
 }

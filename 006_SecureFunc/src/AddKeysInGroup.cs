@@ -56,9 +56,7 @@ namespace SecureFunc
             bindDataSource(false);
             this.m_keyGroupList = keyGroupList;
             labCurrentGroupName.Text = GroupName;
-            // DataGridView column lookup by name ignores case, so "ColStatus" and "colStatus" find
-            // the same column.
-            this.dgvKeyInGroupList.Columns["ColStatus"].Visible = false;
+            this.dgvKeyInGroupList.Columns["colStatus"].Visible = false;
             // Non-admin users can view a group's keys but cannot change them or save.
             if (!Global.Environment.Instance.isAdmin)
             {
