@@ -12,38 +12,42 @@ namespace EKF.Tests
     {
         /// <summary>
         /// Runs action; each modal dialog it opens is answered by clicking the first of buttonNames
-        /// that the dialog holds (or closed when it holds none). Returns the messages of the
-        /// message boxes among them (their lblMessage text) in the order they opened.
+        /// that the dialog shows (once it shows one), or closed when it holds none. Returns the
+        /// messages of the message boxes among them (their lblMessage text) in the order they opened.
         /// </summary>
         public static List<string> Answer(Action action, params string[] buttonNames)
         {
             return Answer(action, form =>
             {
-                Button button = buttonNames.SelectMany(name => form.Controls.Find(name, true)).OfType<Button>().FirstOrDefault();
+                Control[] found = buttonNames.SelectMany(name => form.Controls.Find(name, true)).ToArray();
+                Button button = found.OfType<Button>().FirstOrDefault(b => b.Visible && b.Enabled);
                 if (button != null) button.PerformClick();
-                else form.Close();
+                else if (found.Length == 0) form.Close();
+                return button != null || found.Length == 0;
             });
         }
 
         /// <summary>
-        /// Runs action; each modal dialog it opens is handed to answer, which must close it.
+        /// Runs action; each modal dialog it opens is handed to answer, which closes it and returns
+        /// true, or returns false to be asked again at a later tick.
         /// </summary>
-        public static List<string> Answer(Action action, Action<Form> answer)
+        public static List<string> Answer(Action action, Func<Form, bool> answer)
         {
             List<string> messages = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> busy = new HashSet<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!form.Modal || !form.Visible || !answered.Add(form)) continue;
+                        if (!form.Modal || !form.Visible || !busy.Add(form)) continue;
                         Control[] label = form.Controls.Find("lblMessage", true);
-                        if (label.Length > 0) messages.Add(label[0].Text);
+                        if (seen.Add(form) && label.Length > 0) messages.Add(label[0].Text);
                         // Answered after the tick returns, so a dialog that the answer opens in turn
                         // is answered by a later tick.
-                        form.BeginInvoke(new Action(() => answer(form)));
+                        form.BeginInvoke(new Action(() => { if (!answer(form)) busy.Remove(form); }));
                     }
                 };
                 timer.Start();

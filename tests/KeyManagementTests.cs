@@ -11,57 +11,8 @@ using Xunit;
 
 namespace EKF.Tests
 {
-    /// <summary>
-    /// The key-management view as BrowseForEncryptionKeyFile joins it: an EKF file read by
-    /// EKFFileConverter, handed to KeyManagementControl.initFileParam, its steps shown in a window.
-    /// </summary>
-    public class KeyManagementTests : IDisposable
+    public class KeyManagementTests : KeyFileView
     {
-        private static readonly string samplePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "Sample.ekf");
-        private readonly Form m_host = new Form { Size = new Size(1200, 700) };
-        private readonly KeyManagementControl m_view = new KeyManagementControl();
-
-        public KeyManagementTests()
-        {
-            m_host.Show();
-        }
-
-        public void Dispose()
-        {
-            m_host.Dispose();
-        }
-
-        /// <summary>
-        /// Opens the file as the browse view does and shows its first step, the key list.
-        /// </summary>
-        private EncryptionKeyList open(string path, string pwd, bool isAdmin)
-        {
-            string err = "";
-            EKFParam param = EKFFileConverter.ReadFile(pwd, isAdmin, path, ref err);
-            Assert.Equal("", err);
-            m_view.initFileParam(param.filePath, isAdmin);
-            File.Delete(param.filePath);
-            m_view.initControl(m_host, m_host.ClientRectangle);
-            Control control = find<Control>(m_view, "dgvKeyList");
-            while (!(control is EncryptionKeyList)) control = control.Parent;
-            return (EncryptionKeyList)control;
-        }
-
-        private static T find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        private static string saveEKF(string adminPwd, string operatorPwd)
-        {
-            string txt = Path.GetTempFileName();
-            string ekf = txt + ".ekf";
-            Assert.True(CsvFileConverter.writeTxtFile(txt, new List<DataTable> { SecurityDataController.Instance.m_tabDataAllKeySetting,
-                SecurityDataController.Instance.m_tabDataGroupSetting, SecurityDataController.Instance.m_tabDataGroupAndKey }));
-            Assert.True(EKFFileConverter.SaveEKFFile(Security.Security_true, new DateTime(2099, 12, 31), adminPwd, operatorPwd, txt, ekf));
-            return ekf;
-        }
-
         [Fact]
         public void KeysShownInSettingBasesAndKeptThroughAnEncryptedSave()
         {
@@ -186,6 +137,7 @@ namespace EKF.Tests
                     find<Button>(form, "BtnSave").PerformClick();
                 }
                 else find<Button>(form, "btnOK").PerformClick();
+                return true;
             });
         }
 

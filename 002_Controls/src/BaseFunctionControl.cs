@@ -49,6 +49,37 @@ namespace Controls
         #endregion
 
         #region 视图算法
+        /// <summary>
+        /// Places the view in the parent: added to parent.Controls, moved and sized to rect. Returns
+        /// rect, the area the view now takes.
+        /// </summary>
+        public virtual Rectangle initControl(Control parent, Rectangle rect)
+        {
+            parent.Controls.Add(this);
+            this.Location = rect.Location;
+            this.Size = rect.Size;
+            return rect;
+        }
+
+        /// <summary>
+        /// Places the view again after the parent's size changed, in the same way as initControl.
+        /// </summary>
+        public virtual Rectangle resizeControl(Control parent, Rectangle rect)
+        {
+            parent.Controls.Add(this);
+            this.Location = rect.Location;
+            this.Size = rect.Size;
+            return rect;
+        }
+
+        /// <summary>
+        /// The step list of the next menu column; empty when the view has none.
+        /// </summary>
+        public virtual string getFunctionMenu()
+        {
+            return "";
+        }
+
         public virtual void saveData()
         {
 

@@ -343,6 +343,33 @@ namespace Controls
             return keyValue;
         }
 
+        /// <summary>
+        /// Mono never fills DataGridView.FirstDisplayedCell (it stays null), while the sort and the
+        /// row drag read its ColumnIndex. When the base has none, this gives the cell of the first
+        /// displayed row in the first displayed (else first visible) column.
+        /// </summary>
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                if (base.FirstDisplayedCell != null || this.Rows.Count == 0)
+                    return base.FirstDisplayedCell;
+                int col = this.FirstDisplayedScrollingColumnIndex;
+                if (col < 0 || col >= this.Columns.Count || !this.Columns[col].Visible)
+                {
+                    DataGridViewColumn first = this.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    if (first == null)
+                        return null;
+                    col = first.Index;
+                }
+                int row = this.FirstDisplayedScrollingRowIndex;
+                if (row < 0 || row >= this.Rows.Count)
+                    row = 0;
+                return this.Rows[row].Cells[col];
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
+
         private void selectRowAndCol(int rowIndex, int colIndex)
         {
             for (int i = 0; i < this.Rows.Count; i++)

@@ -55,6 +55,7 @@ namespace MenuBar
         private IFloaty floaty;
 
         private MenuButton m_defaultFunc = null;
+        private Button m_curButton = null;
 
         /// <summary>
         /// Rebuilds everything from the top-level step list while the control is hidden. plFunction
@@ -95,6 +96,9 @@ namespace MenuBar
 
             Visible = true;
 
+            // Without a configured default, this is the last button AddMenuBar styled. When the
+            // default already ran, m_curButton equals it and runEntryFunction returns before
+            // loading anything.
             if (m_lastSelectedItem != null)
             {
                 runEntryFunction(m_lastSelectedItem);
@@ -700,12 +704,20 @@ namespace MenuBar
         /// Selecting a step clears every column to the right of its own column, retitles the view,
         /// loads the step's library, appends the column the plugin describes, and then calls the
         /// plugin's entry method to fill panelMainInner. Returns false if the library file is
-        /// missing or any step throws; the trailing columns stay removed either way.
+        /// missing or any step throws; the trailing columns stay removed either way. The step
+        /// already shown is not run again (false at once): m_curButton is set before the load, so
+        /// after a failed load the same button stays inert until another button runs.
         /// </summary>
         private bool runEntryFunction(Button btn)
         {
             if (btn != null && btn.Tag != null)
             {
+                if (m_curButton == btn)
+                {
+                    return false;
+                }
+                m_curButton = btn;
+
                 StepItem tag = btn.Tag as StepItem;
                 if (tag != null)
                 {

@@ -87,8 +87,8 @@ namespace SecureFunc
                     if (KVLAPIController.TEKKeysetID != 1)
                     {
                         TChangeActivceKeysetCmdAndResp commdResp = new TChangeActivceKeysetCmdAndResp();
-                        commdResp.activatedKeysetID = KVLAPIController.TEKKeysetID;
-                        commdResp.supersededKeysetID = 1;
+                        commdResp.activatedKeysetID = 1;
+                        commdResp.supersededKeysetID = KVLAPIController.TEKKeysetID;
 
                         KVLAPIController.Instance().changeActice(commdResp);
                     }

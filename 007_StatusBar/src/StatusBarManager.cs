@@ -84,7 +84,7 @@ namespace StatusBar
             }
             // Only one connection is tracked, so the count is shown as 1 when online and 0
             // otherwise.
-            if (FenleRoController.Instance().ConnectStatus == FenleRo.UniConnectStatus.Online)
+            if (FenleRoController.Instance().ConnectStatus == Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected)
             {
                 this.lbl_device.Text = "1";
             }

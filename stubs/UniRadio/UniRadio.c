@@ -187,9 +187,23 @@ static void report(int id, int st)
     if (cc) cc(id, st);
 }
 
-/* Reports Connecting then Connected, then watches for the radio being unplugged. */
+/* Watches a connected link for the radio being unplugged. */
+static void *watch_thread(void *arg)
+{
+    int id = (int)(intptr_t)arg;
+    while (link_move(id, ST_CONNECTED, ST_CONNECTED)) {
+        sleep_ms(WATCH_MS);
+        if (!attached() && link_move(id, ST_CONNECTED, ST_NONE)) report(id, ST_NONE);
+    }
+    return NULL;
+}
+
+/* Reports Connecting then Connected, then hands the link to a watch_thread. The watching is on a
+ * thread of its own because Mono waits at exit for a thread that has called into managed code:
+ * one that kept watching after reporting would keep the process from ending. */
 static void *link_thread(void *arg)
 {
+    pthread_t t;
     int id = (int)(intptr_t)arg;
     sleep_ms(REPLY_DELAY_MS);
     if (!link_move(id, ST_CONNECTING, ST_CONNECTING)) return NULL;
@@ -197,10 +211,7 @@ static void *link_thread(void *arg)
     sleep_ms(REPLY_DELAY_MS);
     if (!link_move(id, ST_CONNECTING, ST_CONNECTED)) return NULL;
     report(id, ST_CONNECTED);
-    while (link_move(id, ST_CONNECTED, ST_CONNECTED)) {
-        sleep_ms(WATCH_MS);
-        if (!attached() && link_move(id, ST_CONNECTED, ST_NONE)) report(id, ST_NONE);
-    }
+    if (pthread_create(&t, NULL, watch_thread, arg) == 0) pthread_detach(t);
     return NULL;
 }
 
