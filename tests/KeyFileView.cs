@@ -26,7 +26,7 @@ namespace EKF.Tests
             m_host.Show();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             m_host.Dispose();
         }
@@ -62,5 +62,19 @@ namespace EKF.Tests
             return ekf;
         }
 
+
+        /// <summary>
+        /// Shows the step of cmdName and returns it.
+        /// </summary>
+        protected T shown<T>(string cmdName) where T : Controls.stepControl
+        {
+            find<Button>(m_view, cmdName).PerformClick();
+            return descendants(m_view).OfType<T>().First(step => step.Visible);
+        }
+
+        protected static IEnumerable<Control> descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(descendants(child)));
+        }
     }
 }

@@ -64,20 +64,6 @@ namespace EKF.Tests
             return resp.key.Take(resp.count).Select(k => k.KeyName).OrderBy(n => n).ToArray();
         }
 
-        /// <summary>
-        /// Shows the step of cmdName and returns it.
-        /// </summary>
-        private T shown<T>(string cmdName) where T : Controls.stepControl
-        {
-            find<Button>(m_view, cmdName).PerformClick();
-            return descendants(m_view).OfType<T>().First(step => step.Visible);
-        }
-
-        private static IEnumerable<Control> descendants(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(descendants(child)));
-        }
-
         private static DataTable rowsOf(Control step, string gridName)
         {
             return (DataTable)find<DataGridView>(step, gridName).DataSource;

@@ -205,11 +205,10 @@ namespace SecureFunc
 				string[] fileData = File.ReadAllLines(dataFile);
 				string[] newdataSet = new string[10000];
 				newdataSet[0] = fileData[0];
-				// Copies starting at fileData.Length - 10000, which skips the oldest line of the
-				// last 10,000. With 25,000 lines, lines 15,001 to 24,999 (zero-based) land in
-				// slots 1 to 9,999.
+				// Copies the last 9,999 lines, the one just appended included. With 25,000 lines,
+				// lines 15,001 to 24,999 (zero-based) land in slots 1 to 9,999.
 				System.Array.Copy(fileData,
-									fileData.Length - 10000,
+									fileData.Length - 9999,
 									newdataSet, 1, 9999);
 				File.WriteAllLines(dataFile, newdataSet, Encoding.Default);
 			}
