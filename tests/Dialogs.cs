@@ -28,8 +28,8 @@ namespace EKF.Tests
         }
 
         /// <summary>
-        /// Runs action; each modal dialog it opens is handed to answer, which closes it and returns
-        /// true, or returns false to be asked again at a later tick.
+        /// Runs action; each modal dialog it opens is handed to answer, which returns true when done
+        /// with it, or false to have it handed over again at a later tick while it is still up.
         /// </summary>
         public static List<string> Answer(Action action, Func<Form, bool> answer)
         {

@@ -12,13 +12,15 @@ namespace DatabaseAdapter
         /// <summary>
         /// The rows the query returns, or null when the file or the query fails.
         /// </summary>
-        public DataTable getTable(string dbFile, string sql)
+        public DataTable getTable(string dbFile, string sql, params SQLiteParameter[] parameters)
         {
             try
             {
                 using (SQLiteConnection connection = open(dbFile))
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, connection))
+                using (SQLiteCommand command = new SQLiteCommand(sql, connection))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
                 {
+                    command.Parameters.AddRange(parameters);
                     DataTable table = new DataTable();
                     adapter.Fill(table);
                     return table;
@@ -34,11 +36,12 @@ namespace DatabaseAdapter
         /// <summary>
         /// Runs a statement and returns the number of rows it changed; throws when it fails.
         /// </summary>
-        public int exec(string dbFile, string sql)
+        public int exec(string dbFile, string sql, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = open(dbFile))
             using (SQLiteCommand command = new SQLiteCommand(sql, connection))
             {
+                command.Parameters.AddRange(parameters);
                 return command.ExecuteNonQuery();
             }
         }

@@ -112,7 +112,7 @@ namespace UserSetting
 			{
 				if (this._isAdd)
 				{
-					if (!UserSettingDBAccess.Instance.AddUserSystemSetting(UserType.User, this.txtName.Text, this.txtConfirm.Text))
+					if (!UserSettingDBAccess.Instance.AddUserSystemSetting(UserType.Customer, this.txtName.Text, this.txtConfirm.Text))
 					{
 						VELLABEXMessageBox.PromptInfo(UserSetting.UserSetting_UserNameExist, UserSetting.Error);
 						return;
@@ -122,7 +122,7 @@ namespace UserSetting
 				{
 					UserSettingDBAccess.Instance.UpdateUserSystemSetting(this._user.SysLoginUserId, this.txtPwd.Text);
 				}
-				base.Hide();
+				base.Close();
 				if (this.OnSaveComplete != null)
 				{
 					this.OnSaveComplete(this, e);
@@ -132,7 +132,7 @@ namespace UserSetting
 
 		private void btnBack_Click(object sender, EventArgs e)
 		{
-			base.Hide();
+			base.Close();
 			if (this.OnCancel != null)
 			{
 				this.OnCancel(this, e);

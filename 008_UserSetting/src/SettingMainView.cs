@@ -24,7 +24,7 @@ namespace UserSetting
         #endregion
         #region Overrides
 
-        public virtual Rectangle initControl(Control parent, Rectangle rect)
+        public override Rectangle initControl(Control parent, Rectangle rect)
         {
             // Hidden while moving, resizing and re-parenting so the user never sees it half laid
             // out.
@@ -43,7 +43,7 @@ namespace UserSetting
             return Rectangle.Empty;
         }
 
-        public virtual Rectangle resizeControl(Control parent, Rectangle rect)
+        public override Rectangle resizeControl(Control parent, Rectangle rect)
         {
             this.Visible = false;
 
@@ -56,7 +56,7 @@ namespace UserSetting
             return Rectangle.Empty;
         }
 
-        public virtual string getFunctionMenu()
+        public override string getFunctionMenu()
         {
             return "";
         }

@@ -76,7 +76,7 @@ namespace UserSetting
         public void initForm()
         {
             UserSettingDBAccess.Instance.GetUserSystemSetting(UserType.Engineer);
-            string strPath = Environment.CurrentDirectory + @"\" + @"Fun" + @"\" + @"UserSetting" + @"\";
+            string strPath = System.Environment.CurrentDirectory + @"\" + @"Fun" + @"\" + @"UserSetting" + @"\";
             uniweb.Navigate(strPath + PAGEPATH);
         }
 
