@@ -74,36 +74,13 @@ namespace EKF.Tests
         }
 
         /// <summary>
-        /// Asks a question and clicks the named button of the open dialog from a timer, which ticks
-        /// inside the dialog's modal loop.
+        /// Asks a question and clicks the named button of the open dialog.
         /// </summary>
         private static DialogResult AnswerQuestion(string buttonName)
         {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                int ticks = 0;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        Control[] found = f.Controls.Find(buttonName, true);
-                        if (found.Length > 0)
-                        {
-                            timer.Stop();
-                            ((Button)found[0]).PerformClick();
-                            return;
-                        }
-                    }
-                    // Never hang the run: give up after about five seconds.
-                    if (++ticks > 100 && Application.OpenForms.Count > 0)
-                    {
-                        timer.Stop();
-                        Application.OpenForms[Application.OpenForms.Count - 1].Close();
-                    }
-                };
-                timer.Start();
-                return VELLABEXMessageBox.Question("Delete this key?");
-            }
+            DialogResult answer = DialogResult.None;
+            Dialogs.Answer(() => answer = VELLABEXMessageBox.Question("Delete this key?"), buttonName);
+            return answer;
         }
 
         private class SortGrid : VELLABEXDataGridView

@@ -16,7 +16,7 @@ namespace Log
         public static string AppTempDataPath = string.Empty;
         public static string AppVersion = string.Empty;
 
-        public static string LogFolderPath
+        private static string LogFolderPath
         {
             get { return Path.Combine(DefaultPath, "Log"); }
         }
