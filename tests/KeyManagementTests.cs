@@ -23,6 +23,7 @@ namespace EKF.Tests
             Assert.Equal("61440", kek["CKRID"]);
             Assert.Equal("3", kek["KeyID"]);
             Assert.True(find<Control>(keyList, "btnNewKey").Visible);
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_SaveToEKF, SecureFunc.Properties.Resources.P_Close }, actions());
 
             Assert.True(keyList.addNewRow("Added", "DES", "TEK", "7", "26", "0011223344556677", out string err), err);
             m_view.saveData();
@@ -35,6 +36,15 @@ namespace EKF.Tests
             Assert.False(Global.Environment.Instance.isAdmin);
             Assert.False(find<Control>(keyList, "btnNewKey").Visible);
             Assert.False(find<Control>(keyList, "btnDeleteKey").Visible);
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_Close }, actions());
+        }
+
+        /// <summary>
+        /// The texts of the action bar's buttons, left to right.
+        /// </summary>
+        private string[] actions()
+        {
+            return m_view.Controls.OfType<Controls.FunctionBar>().Single().Controls.Cast<Control>().OrderBy(b => b.Left).Select(b => b.Text).ToArray();
         }
 
         [Fact]

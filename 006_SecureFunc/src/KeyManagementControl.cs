@@ -12,7 +12,7 @@ namespace SecureFunc
 {
     /// <summary>
     /// The view of an open key file: the key-management steps in a step bar on the left, the
-    /// shown step in the middle, and a bar of the step's actions with Save To EKF and Close below.
+    /// shown step in the middle, and a bar of the step's actions with Save To EKF (administrator only) and Close below.
     /// </summary>
     public class KeyManagementControl : BaseFunctionControl
     {
@@ -147,7 +147,7 @@ namespace SecureFunc
         }
 
         /// <summary>
-        /// Fills the action bar with the shown step's actions, then Save To EKF and Close.
+        /// Fills the action bar with the shown step's actions, then Save To EKF (administrator only) and Close.
         /// </summary>
         private void showActions(string cmdName, stepControl step)
         {
@@ -168,7 +168,10 @@ namespace SecureFunc
                     addAction(Properties.Resources.P_Save, () => ((ConnectionSetting)step).BtnSave_Click(true));
                     break;
             }
-            addAction(Properties.Resources.P_SaveToEKF, saveToEKF);
+            if (Global.Environment.Instance.isAdmin)
+            {
+                addAction(Properties.Resources.P_SaveToEKF, saveToEKF);
+            }
             addAction(Properties.Resources.P_Close, closeEKF);
         }
 
