@@ -72,6 +72,27 @@ namespace EKF.Tests
             return descendants(m_view).OfType<T>().First(step => step.Visible);
         }
 
+        /// <summary>
+        /// The buttons of the view's action bar, left to right.
+        /// </summary>
+        protected Button[] actions()
+        {
+            return m_view.Controls.OfType<Controls.FunctionBar>().Single().Controls.OfType<Button>().OrderBy(b => b.Left).ToArray();
+        }
+
+        /// <summary>
+        /// Clicks the cell of the grid's row and column with the left mouse button, as a user does.
+        /// </summary>
+        protected static void click(DataGridView grid, int row, string column)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { e });
+            }
+        }
+
         protected static IEnumerable<Control> descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(descendants(child)));

@@ -23,7 +23,7 @@ namespace EKF.Tests
             Assert.Equal("61440", kek["CKRID"]);
             Assert.Equal("3", kek["KeyID"]);
             Assert.True(find<Control>(keyList, "btnNewKey").Visible);
-            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_SaveToEKF, SecureFunc.Properties.Resources.P_Close }, actions());
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_SaveToEKF, SecureFunc.Properties.Resources.P_Close }, actions().Select(b => b.Text));
 
             Assert.True(keyList.addNewRow("Added", "DES", "TEK", "7", "26", "0011223344556677", out string err), err);
             m_view.saveData();
@@ -36,15 +36,7 @@ namespace EKF.Tests
             Assert.False(Global.Environment.Instance.isAdmin);
             Assert.False(find<Control>(keyList, "btnNewKey").Visible);
             Assert.False(find<Control>(keyList, "btnDeleteKey").Visible);
-            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_Close }, actions());
-        }
-
-        /// <summary>
-        /// The texts of the action bar's buttons, left to right.
-        /// </summary>
-        private string[] actions()
-        {
-            return m_view.Controls.OfType<Controls.FunctionBar>().Single().Controls.Cast<Control>().OrderBy(b => b.Left).Select(b => b.Text).ToArray();
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_Close }, actions().Select(b => b.Text));
         }
 
         [Fact]
@@ -82,9 +74,25 @@ namespace EKF.Tests
         public void AutoGenerateSkipsUsedIdsAndKeepsKekRange()
         {
             EncryptionKeyList keyList = open(samplePath, "", true);
-            keyList.autoGenerateKeys("3", "Auto", "URC4", "KEK", "61440", "3");
+            // Twice in a row through the button and its dialog, as a user does.
+            for (int round = 0; round < 2; round++)
+            {
+                Dialogs.Answer(find<Button>(keyList, "btnAutoGenerateKeys").PerformClick, form =>
+                {
+                    find<NumericUpDown>(form, "updownUmberOfKeys").Value = 3;
+                    find<TextBox>(form, "tbxNameAliasPrefix").Text = "Auto";
+                    ComboBox algorithm = find<ComboBox>(form, "cbxAlgorithm");
+                    algorithm.SelectedIndex = algorithm.FindStringExact("URC4");
+                    ComboBox keyType = find<ComboBox>(form, "cbxKeyType");
+                    keyType.SelectedIndex = keyType.FindStringExact("KEK");
+                    find<NumericUpDown>(form, "updownIniialCkrID").Value = 61440;
+                    find<NumericUpDown>(form, "updownlabInitialKeyID").Value = 3;
+                    find<Button>(form, "btnOk").PerformClick();
+                    return true;
+                });
+            }
             DataRow[] made = ((DataTable)find<DataGridView>(keyList, "dgvKeyList").DataSource).Select("KeyAlias LIKE 'Auto*'");
-            Assert.Equal(3, made.Length);
+            Assert.Equal(6, made.Length);
             foreach (DataRow row in made)
             {
                 int ckrid = Convert.ToInt32(row["CKRID"]);
@@ -92,7 +100,7 @@ namespace EKF.Tests
                 Assert.NotEqual(3, Convert.ToInt32(row["KeyID"].ToString(), 16));
                 Assert.Equal(10, row["KeyValue"].ToString().Length);
             }
-            Assert.Equal(3, made.Select(r => r["CKRID"]).Distinct().Count());
+            Assert.Equal(6, made.Select(r => r["CKRID"]).Distinct().Count());
         }
 
         [Fact]

@@ -118,18 +118,22 @@ namespace EKF.Tests
             Assert.Equal(Convert.ToDecimal(saved.Rows[0]["RadioPort"]), port.Value);
             try
             {
-                port.Value = 60000;
-                timeout.Value = 45;
+                // Typed in, as a user does.
+                port.Text = "60000";
+                timeout.Text = "45";
                 List<string> shown = Dialogs.Answer(() => setting.BtnSave_Click(true), "btnOK");
                 Assert.Equal(new[] { SecureFunc.Properties.Resources.P_SaveSuccess }, shown);
                 DataTable now = ConnectionSetting.getTabConnectionSetting();
                 Assert.Equal("60000", now.Rows[0]["RadioPort"].ToString());
                 Assert.Equal("45", now.Rows[0]["ConnectionTimeout"].ToString());
 
-                setting.BtnDefaultSetting_Click();
-                Assert.Equal(50000, port.Value);
-                Assert.Equal(30, timeout.Value);
+                // Default Setting, then Save, through the action bar.
+                actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_DefaultSetting).PerformClick();
                 Assert.Equal("USB", find<ComboBox>(setting, "cbxConnectionType").Text);
+                Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_Save).PerformClick, "btnOK");
+                now = ConnectionSetting.getTabConnectionSetting();
+                Assert.Equal("50000", now.Rows[0]["RadioPort"].ToString());
+                Assert.Equal("30", now.Rows[0]["ConnectionTimeout"].ToString());
             }
             finally
             {

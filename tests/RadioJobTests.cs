@@ -150,8 +150,19 @@ namespace EKF.Tests
             foreach (string cmdName in new[] { "Cmd_ProgramGroup", "Cmd_RemoveGroup" })
             {
                 ProgramAKeyGroupToRadio step = shown<ProgramAKeyGroupToRadio>(cmdName);
-                rowsOf(step, "dgvGroupList").Rows[0]["GroupSelect"] = true;
-                Dialogs.Answer(step.BtnProgram_Click, "btnOk");
+                click(find<DataGridView>(step, "dgvGroupList"), 0, "colGroupSelect");
+                string finish = null;
+                Dialogs.Answer(step.BtnProgram_Click, form =>
+                {
+                    Button ok = find<Button>(form, "btnOk");
+                    if (!ok.Visible) return false;
+                    finish = form.Controls.Find("labReminder", true).Concat(form.Controls.Find("lblMessage", true)).First().Text;
+                    ok.PerformClick();
+                    return true;
+                });
+                Assert.Equal(cmdName == "Cmd_ProgramGroup" ? SecureFunc.Properties.Resources.P_ProgrammingKeyFinish
+                    : SecureFunc.Properties.Resources.P_RemovingKeyFinish, finish);
+                Assert.Equal(SecureFunc.Properties.Resources.P_Success, rowsOf(step, "dgvGroupList").Rows[0]["Status"]);
                 Assert.Equal(cmdName == "Cmd_ProgramGroup" ? new[] { "Key0001", "Key0002" } : new string[0], radioKeys());
             }
         }

@@ -204,6 +204,7 @@ namespace EKF.Tests
         public void DeleteRemovesTheSelectedUserOnlyWhenConfirmed()
         {
             UserSettingDBAccess.Instance.AddUserSystemSetting(Global.UserType.Customer, "tester", "abcd");
+            UserSettingDBAccess.Instance.AddUserSystemSetting(Global.UserType.Customer, "other", "abcd");
             Open();
 
             SelectUser("tester");
@@ -213,7 +214,7 @@ namespace EKF.Tests
             SelectUser("tester");
             Answer(() => Click(Page(), "btnDel"), Press("btnYes"));
             Assert.Null(User("tester"));
-            Assert.Equal(new[] { "admin" }, GridNames(SelectUser("admin")));
+            Assert.Equal(new[] { "admin", "other" }, GridNames(SelectUser("admin")));
         }
 
         [Fact]

@@ -149,8 +149,9 @@ namespace EKF
         {
             // Any other process with the same process name counts as a running copy, whatever its
             // path. Its main window is brought to the front and this start is abandoned.
-            Process[] ps = Process.GetProcesses();   //获取所有进程
             Process currentIns = Process.GetCurrentProcess();   //当前进程
+            // Only the processes of this name; one that ends while they are listed is left out.
+            Process[] ps = Process.GetProcessesByName(currentIns.ProcessName);
             foreach (Process p in ps)
             {
                 // The Id check skips this process, which always appears in the list under its own

@@ -56,7 +56,7 @@ namespace SecureFunc
              string sql = "SELECT * FROM tabConnectionSetting WHERE SettingID='00000000';";
             DataTable oldConnectionSetting = databaseAdapter.getTable(SettingDbPath, sql);
             cbxConnectionType.SelectedIndex = cbxConnectionType.Items.IndexOf("USB");
-            nud_Port.Text = oldConnectionSetting.Rows[0]["RadioPort"].ToString();
+            nud_Port.Value = Convert.ToInt32(oldConnectionSetting.Rows[0]["RadioPort"]);
             UpDownConnectionTimeout.Value = Convert.ToInt32(oldConnectionSetting.Rows[0]["ConnectionTimeout"].ToString());
 
         }

@@ -334,7 +334,7 @@ namespace SecureFunc
             // The add and generate buttons turn off once 1024 keys exist. Delete is enabled only
             // while more than one row remains.
             btnNewKey.Enabled = 1024 - dgvKeyList.RowCount > 0;
-            btnAutoGenerateKeys.Enabled = btnNewKey.Enabled;
+            btnAutoGenerateKeys.Enabled = 1024 - dgvKeyList.RowCount > 0;
             btnDeleteKey.Enabled = dgvKeyList.Rows.Count > 1;
         }
 

@@ -193,6 +193,10 @@ namespace SecureFunc
 
             m_taskTab = ProgramController.Instance.getTaskClone();
             DataTable dt = (DataTable)dgvGroupList.DataSource;
+            // A tick on the grid's current row may still be an open cell and row edit, which Select
+            // does not see.
+            dgvGroupList.EndEdit();
+            dgvGroupList.BindingContext[dt].EndCurrentEdit();
             DataRow[] groupSelectedRows = dt.Select("GroupSelect = true");
 
             //key1：keyGuid, key2: groupGuid, value: resultStatus
@@ -359,9 +363,7 @@ namespace SecureFunc
                     }
                     else
                     {
-                        // The removal message shows the task count; the programming message takes
-                        // no count.
-                        s = string.Format(Resources.P_RemovingKey, m_taskTab.Rows.Count);
+                        s = Resources.P_RemovingKeyFinish;
                     }
                     m_waitForm.updateReminder(s);
                     // The bar is stopped and the buttons switched so the operator can close the

@@ -177,14 +177,15 @@ namespace UserSetting
                 if (VELLABEXMessageBox.Question(UserSetting.UserSetting_DeleteThisUser) == DialogResult.OK)
                 {
                     UserSettingDBAccess.Instance.DeleteUserSystemSetting(tmpLoginUserId);
-                    // The index is saved before Remove because the removed row no longer reports
-                    // its old position. With 5 rows, deleting index 2 selects the row that moves
-                    // into index 2. Deleting index 4 (the last) selects the new last row, index 3.
+                    // The list is read again from the database, as after Add and Edit. The index
+                    // is saved first because the removed row no longer reports its old position.
+                    // With 5 rows, deleting index 2 selects the row that moves into index 2.
+                    // Deleting index 4 (the last) selects the new last row, index 3.
                     int index = row.Index;
                     if (row.Index == dgvUserList.RowCount - 1)
                     {
                         //删除最后1行
-                        dgvUserList.Rows.Remove(row);
+                        initForm();
                         // Deleting the only row leaves nothing to select.
                         if (dgvUserList.Rows.Count > 0)
                         {
@@ -194,7 +195,7 @@ namespace UserSetting
                     else
                     {
                         //删除最后1行以外的其他行
-                        dgvUserList.Rows.Remove(row);
+                        initForm();
                         if (dgvUserList.Rows.Count > 0)
                         {
                             dgvUserList.Rows[index].Selected = true;
