@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace EKF.Tests
@@ -13,7 +14,7 @@ namespace EKF.Tests
         /// <summary>
         /// Runs action; each modal dialog it opens is answered by clicking the first of buttonNames
         /// that the dialog shows (once it shows one), or closed when it holds none. Returns the
-        /// messages of the message boxes among them (their lblMessage text) in the order they opened.
+        /// messages of the message boxes among them in the order they opened.
         /// </summary>
         public static List<string> Answer(Action action, params string[] buttonNames)
         {
@@ -25,6 +26,18 @@ namespace EKF.Tests
                 else if (found.Length == 0) form.Close();
                 return button != null || found.Length == 0;
             });
+        }
+
+        /// <summary>
+        /// The text of a message box: VELLABEXMessageBox's lblMessage, or the text that Mono's
+        /// MessageBox form (MessageBox.Show) draws itself and keeps in no control; null for other forms.
+        /// </summary>
+        private static string Message(Form form)
+        {
+            Control[] label = form.Controls.Find("lblMessage", true);
+            if (label.Length > 0) return label[0].Text;
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text == null ? null : (string)text.GetValue(form);
         }
 
         /// <summary>
@@ -43,8 +56,8 @@ namespace EKF.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!form.Modal || !form.Visible || !busy.Add(form)) continue;
-                        Control[] label = form.Controls.Find("lblMessage", true);
-                        if (seen.Add(form) && label.Length > 0) messages.Add(label[0].Text);
+                        string message = Message(form);
+                        if (seen.Add(form) && message != null) messages.Add(message);
                         // Answered after the tick returns, so a dialog that the answer opens in turn
                         // is answered by a later tick.
                         form.BeginInvoke(new Action(() => { if (!answer(form)) busy.Remove(form); }));

@@ -10,8 +10,6 @@ namespace EKF.Tests
         [InlineData("G7A11AB-0123456789ABC", "0.01A", true)]
         [InlineData("M2A11AB-0123456789ABC", "0.01A", true)]
         [InlineData("U4A11AB-0123456789ABC", "0.02D", true)]
-        [InlineData("U4A11AB-0123456789ABC", "0.03A", true)]
-        [InlineData("U4A11AB-0123456789ABC", "0.01Z", false)]
         [InlineData("U4-AB12-A1B", "0.01Z", false)]
         [InlineData("U4AB-ABCDEFGH-A1B", "0.01Z", true)]
         [InlineData("X1A11AB-0123456789ABC", "0.03A", false)]

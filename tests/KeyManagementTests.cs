@@ -14,7 +14,7 @@ namespace EKF.Tests
     public class KeyManagementTests : KeyFileView
     {
         [Fact]
-        public void KeysShownInSettingBasesAndKeptThroughAnEncryptedSave()
+        public void KeysShownInSettingBasesAndReadOnlyForTheOperatorAfterAnEncryptedSave()
         {
             EncryptionKeyList keyList = open(samplePath, "", true);
             DataGridView grid = find<DataGridView>(keyList, "dgvKeyList");
@@ -26,8 +26,7 @@ namespace EKF.Tests
             Assert.Equal(new[] { SecureFunc.Properties.Resources.P_SaveToEKF, SecureFunc.Properties.Resources.P_Close }, actions().Select(b => b.Text));
 
             Assert.True(keyList.addNewRow("Added", "DES", "TEK", "7", "26", "0011223344556677", out string err), err);
-            m_view.saveData();
-            string ekf = saveEKF("administrator-password", "operator-password-1");
+            string ekf = saveEKF("administrator-password", "operator-password-1", new DateTime(2099, 12, 31));
 
             keyList = open(ekf, "operator-password-1", false);
             grid = find<DataGridView>(keyList, "dgvKeyList");
@@ -37,6 +36,32 @@ namespace EKF.Tests
             Assert.False(find<Control>(keyList, "btnNewKey").Visible);
             Assert.False(find<Control>(keyList, "btnDeleteKey").Visible);
             Assert.Equal(new[] { SecureFunc.Properties.Resources.P_Close }, actions().Select(b => b.Text));
+
+            KeyGroupList groups = shown<KeyGroupList>("Cmd_KeyGroup");
+            Assert.False(find<Control>(groups, "btnAddGroup").Visible);
+            Assert.False(find<Control>(groups, "btnDeleteGroup").Visible);
+            using (AddKeysInGroup form = new AddKeysInGroup(groups, "Group1", SecurityDataController.Instance.m_tabDataGroupSetting.Rows[0]["Uuid"].ToString()))
+            {
+                Assert.False(find<Control>(form, "BtnSave").Enabled);
+                Assert.Equal("2", find<Control>(form, "labSelectedNum").Text);
+            }
+        }
+
+        [Fact]
+        public void OpenRefusesWrongPasswordExpiredAndForeignFiles()
+        {
+            open(samplePath, "", true);
+            string ekf = saveEKF("administrator-password", "operator-password-1", new DateTime(2099, 12, 31));
+            string expired = saveEKF("administrator-password", "operator-password-1", DateTime.Today.AddDays(-1));
+            Assert.DoesNotContain("Key0001", File.ReadAllText(ekf));
+            string foreign = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ekf");
+            File.WriteAllText(foreign, "not a key file at all");
+            Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_Close).PerformClick, "btnNo");
+
+            Assert.Equal(new[] { "The password is not correct." }, browse(ekf, "operator-password-1", true));
+            Assert.Equal(new[] { "The key file has expired." }, browse(expired, "administrator-password", true));
+            Assert.Equal(new[] { "The file is not a valid key file." }, browse(foreign, "", true));
+            Assert.True(m_browse.Visible);
         }
 
         [Fact]
@@ -104,6 +129,27 @@ namespace EKF.Tests
         }
 
         [Fact]
+        public void KeyListSortsByTheHeaderMenuKeepingTheSelectedKey()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            DataGridView grid = find<DataGridView>(keyList, "dgvKeyList");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            foreach (int item in new[] { 1, 0 })
+            {
+                // Right-click on the Key Alias header; the menu it opens has no name.
+                click(grid, -1, "ColKeyName", MouseButtons.Right);
+                ToolStrip menu = ToolStripManager.FindToolStrip("");
+                Assert.True(menu.Visible);
+                menu.Items[item].PerformClick();
+                menu.Dispose();
+                string[] order = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColKeyName"].Value.ToString()).ToArray();
+                Assert.Equal(item == 1 ? new[] { "Key0003", "Key0002", "Key0001" } : new[] { "Key0001", "Key0002", "Key0003" }, order);
+                Assert.Equal("Key0001", grid.SelectedRows[0].Cells["ColKeyName"].Value);
+            }
+        }
+
+        [Fact]
         public void DeleteKeysDropsTheirGroupLinks()
         {
             EncryptionKeyList keyList = open(samplePath, "", true);
@@ -116,26 +162,40 @@ namespace EKF.Tests
         }
 
         [Fact]
-        public void SaveRefusesShortUnconfirmedOrEqualPasswords()
+        public void SaveRefusesMissingShortUnconfirmedOrEqualPasswords()
         {
-            using (SaveEKF form = new SaveEKF())
+            open(samplePath, "", true);
+            string good = "0123456789abcdef";
+            string[][] inputs =
             {
-                Func<string, string, string, string, string> check = (admin, adminAgain, op, opAgain) =>
+                new[] { "", "", good, good },
+                new[] { good, "", good + "x", good + "x" },
+                new[] { "short", "short", good, good },
+                new[] { good, good + "x", good + "y", good + "y" },
+                new[] { good, good, good + "y", good + "z" },
+                new[] { good, good, good, good },
+            };
+            List<string> shown = Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_SaveToEKF).PerformClick, form =>
+            {
+                if (!(form is SaveEKF))
                 {
-                    find<TextBox>(form, "tbxAdminPassword").Text = admin;
-                    find<TextBox>(form, "tbxConfirmAdminPassword").Text = adminAgain;
-                    find<TextBox>(form, "tbxOperatorPassword").Text = op;
-                    find<TextBox>(form, "tbxConfirmOperatorPassword").Text = opAgain;
-                    object[] args = { "" };
-                    bool ok = (bool)typeof(SaveEKF).GetMethod("checkPWD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args);
-                    return ok ? null : (string)args[0];
-                };
-                string good = "0123456789abcdef";
-                Assert.Null(check(good, good, good + "x", good + "x"));
-                Assert.NotNull(check("short", "short", good, good));
-                Assert.NotNull(check(good, good + "x", good + "y", good + "y"));
-                Assert.NotNull(check(good, good, good, good));
-            }
+                    form.Close();
+                    return true;
+                }
+                foreach (string[] input in inputs)
+                {
+                    find<TextBox>(form, "tbxAdminPassword").Text = input[0];
+                    find<TextBox>(form, "tbxConfirmAdminPassword").Text = input[1];
+                    find<TextBox>(form, "tbxOperatorPassword").Text = input[2];
+                    find<TextBox>(form, "tbxConfirmOperatorPassword").Text = input[3];
+                    find<Button>(form, "btnSave").PerformClick();
+                }
+                find<Button>(form, "btnCancel").PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_PleaseInputPassword, SecureFunc.Properties.Resources.P_PleaseInputPasswordAgain,
+                SecureFunc.Properties.Resources.P_PasswordOnly, SecureFunc.Properties.Resources.P_AdminPwdNotMatch,
+                SecureFunc.Properties.Resources.P_OperatorPwdNotMatch, SecureFunc.Properties.Resources.P_AdminPwdSameOperatorPwd }, shown);
         }
 
         /// <summary>
@@ -144,8 +204,7 @@ namespace EKF.Tests
         /// </summary>
         private List<string> addGroup(string name, bool tickKeys)
         {
-            find<Button>(m_view, "Cmd_KeyGroup").PerformClick();
-            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
+            KeyGroupList groups = shown<KeyGroupList>("Cmd_KeyGroup");
             find<TextBox>(groups, "tbxGroupName").Text = name;
             return Dialogs.Answer(() => find<Button>(groups, "btnAddGroup").PerformClick(), form =>
             {
@@ -170,7 +229,7 @@ namespace EKF.Tests
             open(samplePath, "", true);
             Assert.Empty(addGroup("Alpha", true));
             Assert.Empty(addGroup("Beta", true));
-            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
+            KeyGroupList groups = shown<KeyGroupList>("Cmd_KeyGroup");
             DataGridView grid = find<DataGridView>(groups, "dgvGroupList");
             Assert.Equal(string.Format(SecureFunc.Properties.Resources.KeyGroupList_NumOfKeys, 3), grid.Rows[1].Cells["colKeys"].Value);
             grid.ClearSelection();
@@ -178,8 +237,8 @@ namespace EKF.Tests
             Dialogs.Answer(() => find<Button>(groups, "btnDeleteGroup").PerformClick(), "btnYes");
             Assert.Equal(new[] { "Alpha", "Beta" }, groupNames());
 
-            m_view.saveData();
-            open(saveEKF("administrator-password", "operator-password-1"), "administrator-password", true);
+            // Saved without a password, which opens without one.
+            open(saveEKF(null, null, new DateTime(2099, 12, 31)), "", true);
             Assert.Equal(new[] { "Alpha", "Beta" }, groupNames());
             Assert.Equal(6, SecurityDataController.Instance.m_tabDataGroupAndKey.Rows.Count);
         }
@@ -192,23 +251,6 @@ namespace EKF.Tests
             List<string> shown = addGroup("Empty", false);
             Assert.Contains(SecureFunc.Properties.Resources.KeyGroupList_ZeroKey, shown);
             Assert.Equal(new[] { "Group1" }, groupNames());
-        }
-
-        [Fact]
-        public void OperatorSeesGroupsReadOnly()
-        {
-            open(samplePath, "", true);
-            m_view.saveData();
-            open(saveEKF("administrator-password", "operator-password-1"), "operator-password-1", false);
-            find<Button>(m_view, "Cmd_KeyGroup").PerformClick();
-            KeyGroupList groups = (KeyGroupList)find<Control>(m_view, "dgvGroupList").Parent;
-            Assert.False(find<Control>(groups, "btnAddGroup").Visible);
-            Assert.False(find<Control>(groups, "btnDeleteGroup").Visible);
-            using (AddKeysInGroup form = new AddKeysInGroup(groups, "Group1", SecurityDataController.Instance.m_tabDataGroupSetting.Rows[0]["Uuid"].ToString()))
-            {
-                Assert.False(find<Control>(form, "BtnSave").Enabled);
-                Assert.Equal("2", find<Control>(form, "labSelectedNum").Text);
-            }
         }
     }
 }

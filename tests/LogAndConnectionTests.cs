@@ -73,10 +73,7 @@ namespace EKF.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             Dialogs.Answer(log.BtnExport_Click, form =>
             {
-                ComboBox fileName = descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (fileName == null) { form.Close(); return true; }
-                fileName.Text = path;
-                descendants(form).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                if (!answerFileDialog(form, path)) form.Close();
                 return true;
             });
             Assert.Equal(new[] { "Date Time,User Type,Log,Radio MSN", "2026-01-03 10:00:00,Operator,Program key B,MSN2",

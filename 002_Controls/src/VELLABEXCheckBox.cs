@@ -6,26 +6,15 @@ using System.ComponentModel;
 namespace Controls
 {
     /// <summary>
-    /// Check box with the translation and help keys of the other VELLABEX fields.
+    /// Check box with the help key of the other VELLABEX fields.
     /// </summary>
     public class VELLABEXCheckBox : CheckBox
     {
-        private string m_languagekey;
         private string m_helpkey;
-        private bool setLocation = true;
 
         public VELLABEXCheckBox()
             : base()
         {
-        }
-
-        [Category("Localization Key"),
-            Description("設定多語言的Key"),
-            DefaultValue("")]
-        public string LanguageKey
-        {
-            get { return m_languagekey; }
-            set { m_languagekey = value; }
         }
 
         [Category("Localization Key"),
@@ -35,12 +24,6 @@ namespace Controls
         {
             get { return m_helpkey; }
             set { m_helpkey = value; }
-        }
-
-        public bool SetLocation
-        {
-            get { return setLocation; }
-            set { setLocation = value; }
         }
     }
 }
