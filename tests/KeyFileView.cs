@@ -69,12 +69,20 @@ namespace EKF.Tests
         {
             if (!m_browse.Visible)
             {
-                Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_Close).PerformClick, "btnNo");
+                close();
             }
             Assert.Empty(browse(path, pwd, isAdmin));
             Control control = find<Control>(view, "dgvKeyList");
             while (!(control is EncryptionKeyList)) control = control.Parent;
             return (EncryptionKeyList)control;
+        }
+
+        /// <summary>
+        /// Presses Close, answering No if asked to save; the browse view comes back.
+        /// </summary>
+        protected void close()
+        {
+            Dialogs.Answer(action(SecureFunc.Properties.Resources.P_Close).PerformClick, "btnNo");
         }
 
         /// <summary>
@@ -84,7 +92,7 @@ namespace EKF.Tests
         protected string saveEKF(string adminPwd, string operatorPwd, DateTime expiry)
         {
             string ekf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ekf");
-            List<string> shown = Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_SaveToEKF).PerformClick, form =>
+            List<string> shown = Dialogs.Answer(action(SecureFunc.Properties.Resources.P_SaveToEKF).PerformClick, form =>
             {
                 if (form is SaveEKF)
                 {
@@ -139,6 +147,14 @@ namespace EKF.Tests
         protected Button[] actions()
         {
             return view.Controls.OfType<Controls.FunctionBar>().Single().Controls.OfType<Button>().OrderBy(b => b.Left).ToArray();
+        }
+
+        /// <summary>
+        /// The action bar's button with that text.
+        /// </summary>
+        protected Button action(string text)
+        {
+            return actions().Single(b => b.Text == text);
         }
 
         /// <summary>

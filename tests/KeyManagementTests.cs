@@ -56,7 +56,7 @@ namespace EKF.Tests
             Assert.DoesNotContain("Key0001", File.ReadAllText(ekf));
             string foreign = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ekf");
             File.WriteAllText(foreign, "not a key file at all");
-            Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_Close).PerformClick, "btnNo");
+            close();
 
             Assert.Equal(new[] { "The password is not correct." }, browse(ekf, "operator-password-1", true));
             Assert.Equal(new[] { "The key file has expired." }, browse(expired, "administrator-password", true));
@@ -175,7 +175,7 @@ namespace EKF.Tests
                 new[] { good, good, good + "y", good + "z" },
                 new[] { good, good, good, good },
             };
-            List<string> shown = Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_SaveToEKF).PerformClick, form =>
+            List<string> shown = Dialogs.Answer(action(SecureFunc.Properties.Resources.P_SaveToEKF).PerformClick, form =>
             {
                 if (!(form is SaveEKF))
                 {

@@ -125,9 +125,9 @@ namespace EKF.Tests
                 Assert.Equal("45", now.Rows[0]["ConnectionTimeout"].ToString());
 
                 // Default Setting, then Save, through the action bar.
-                actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_DefaultSetting).PerformClick();
+                action(SecureFunc.Properties.Resources.P_DefaultSetting).PerformClick();
                 Assert.Equal("USB", find<ComboBox>(setting, "cbxConnectionType").Text);
-                Dialogs.Answer(actions().Single(b => b.Text == SecureFunc.Properties.Resources.P_Save).PerformClick, "btnOK");
+                Dialogs.Answer(action(SecureFunc.Properties.Resources.P_Save).PerformClick, "btnOK");
                 now = ConnectionSetting.getTabConnectionSetting();
                 Assert.Equal("50000", now.Rows[0]["RadioPort"].ToString());
                 Assert.Equal("30", now.Rows[0]["ConnectionTimeout"].ToString());
