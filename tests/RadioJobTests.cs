@@ -13,19 +13,28 @@ namespace EKF.Tests
 {
     /// <summary>
     /// The radio key jobs of the key-management steps, against the UniRadio and kvllib stand-ins.
-    /// Each test starts with an empty radio and ends with the radio attached and connected.
+    /// Each test starts with an empty radio and ends with the radio attached and connected; the
+    /// program's log file is put back as it was.
     /// </summary>
     public class RadioJobTests : KeyFileView
     {
         private static readonly string logPath = Global.Environment.Instance.userdataFolderPath + "Settings" + Path.DirectorySeparatorChar + "log.csv";
+        private readonly byte[] m_log;
 
         public RadioJobTests()
         {
+            m_log = File.ReadAllBytes(logPath);
             Assert.True(RadioLink.connect());
             Assert.True(RadioLink.waitFor(() => !KVLAPIController.Instance().isAutoGetData(), 15000));
             KVLAPIController.TEKKeysetID = 1;
             request(UniKVLMessageType.UniMessageType_Zeroize, () => KVLAPIController.Instance().DeleteAllkeys());
             open(samplePath, "", true);
+        }
+
+        public override void Dispose()
+        {
+            File.WriteAllBytes(logPath, m_log);
+            base.Dispose();
         }
 
         /// <summary>
@@ -90,7 +99,7 @@ namespace EKF.Tests
         [Fact]
         public void ProgramThenRemoveSelectedKeys()
         {
-            int logLines = File.Exists(logPath) ? File.ReadAllLines(logPath).Length : 0;
+            int logLines = File.ReadAllLines(logPath).Length;
             DataTable rows = runKeys("Cmd_ProgramKey", "Key0001", "Key0002", "Key0003");
             Assert.Equal(SecureFunc.Properties.Resources.P_Success, status(rows, "Key0003"));
             Assert.Equal(new[] { "Key0001", "Key0002", "Key0003" }, radioKeys());
