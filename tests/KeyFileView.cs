@@ -12,13 +12,16 @@ namespace EKF.Tests
     /// <summary>
     /// The Key Management step as the menu shows it: BrowseForEncryptionKeyFile in a window. Files
     /// are opened with its Browse button and saved with the key view's Save To EKF action, their
-    /// dialogs answered as a user answers them.
+    /// dialogs answered as a user answers them. The program's log file is put back as it was when
+    /// each test ends.
     /// </summary>
     public abstract class KeyFileView : IDisposable
     {
         protected static readonly string samplePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "Sample.ekf");
         protected readonly Form m_host = new Form { Size = new Size(1200, 700) };
         protected readonly BrowseForEncryptionKeyFile m_browse = new BrowseForEncryptionKeyFile();
+        protected static readonly string logPath = Global.Environment.Instance.userdataFolderPath + "Settings" + Path.DirectorySeparatorChar + "log.csv";
+        private readonly byte[] m_log = File.ReadAllBytes(logPath);
 
         protected KeyFileView()
         {
@@ -28,6 +31,7 @@ namespace EKF.Tests
 
         public virtual void Dispose()
         {
+            File.WriteAllBytes(logPath, m_log);
             m_host.Dispose();
         }
 

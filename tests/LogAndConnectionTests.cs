@@ -15,25 +15,14 @@ namespace EKF.Tests
     /// </summary>
     public class LogAndConnectionTests : KeyFileView
     {
-        private static readonly string settingsPath = Global.Environment.Instance.userdataFolderPath + "Settings" + Path.DirectorySeparatorChar;
-        private static readonly string logPath = settingsPath + "log.csv";
-        private readonly byte[] m_log;
-
         public LogAndConnectionTests()
         {
-            m_log = File.ReadAllBytes(logPath);
             File.WriteAllLines(logPath, new[] {
                 "Date Time,User Type,Log,Radio MSN",
                 "2026-01-02 10:00:00,Administrator,Program key A,MSN1",
                 "2026-01-03 10:00:00,Operator,Program key B,MSN2",
                 "2026-01-01 10:00:00,Operator,Remove key C,MSN1" });
             open(samplePath, "", true);
-        }
-
-        public override void Dispose()
-        {
-            File.WriteAllBytes(logPath, m_log);
-            base.Dispose();
         }
 
         private OperationLog showLog()

@@ -13,28 +13,17 @@ namespace EKF.Tests
 {
     /// <summary>
     /// The radio key jobs of the key-management steps, against the UniRadio and kvllib stand-ins.
-    /// Each test starts with an empty radio and ends with the radio attached and connected; the
-    /// program's log file is put back as it was.
+    /// Each test starts with an empty radio and ends with the radio attached and connected.
     /// </summary>
     public class RadioJobTests : KeyFileView
     {
-        private static readonly string logPath = Global.Environment.Instance.userdataFolderPath + "Settings" + Path.DirectorySeparatorChar + "log.csv";
-        private readonly byte[] m_log;
-
         public RadioJobTests()
         {
-            m_log = File.ReadAllBytes(logPath);
             Assert.True(RadioLink.connect());
             Assert.True(RadioLink.waitFor(() => !KVLAPIController.Instance().isAutoGetData(), 15000));
             KVLAPIController.TEKKeysetID = 1;
             request(UniKVLMessageType.UniMessageType_Zeroize, () => KVLAPIController.Instance().DeleteAllkeys());
             open(samplePath, "", true);
-        }
-
-        public override void Dispose()
-        {
-            File.WriteAllBytes(logPath, m_log);
-            base.Dispose();
         }
 
         /// <summary>
