@@ -273,15 +273,26 @@ namespace EKF.Tests
         }
 
         [Fact]
-        public void BackupPasswordIsStoredAsMd5()
+        public void BackupPasswordIsStoredAsASaltedHash()
         {
             Open();
             Click(view, "Cmd_BackupPwd");
             Control page = Page();
-            SetText(page, "txbPassword", "backup1");
-            SetText(page, "txbComfirmPassword", "backup1");
-            Assert.Equal(new[] { Text("UserSetting_SaveSuccessful") }, Answer(() => Click(page, "btnSave"), Press("btnOK")));
-            Assert.Equal(Md5("backup1"), BackupPassword());
+            List<string> stored = new List<string>();
+            foreach (int time in new[] { 1, 2 })
+            {
+                SetText(page, "txbPassword", "backup1");
+                SetText(page, "txbComfirmPassword", "backup1");
+                Assert.Equal(new[] { Text("UserSetting_SaveSuccessful") }, Answer(() => Click(page, "btnSave"), Press("btnOK")));
+                stored.Add(BackupPassword());
+            }
+            // Each save takes a new salt; the hash is PBKDF2-SHA256 of the password with it.
+            Assert.NotEqual(stored[0], stored[1]);
+            string[] saltAndHash = stored[1].Split(':');
+            using (var pbkdf2 = new System.Security.Cryptography.Rfc2898DeriveBytes("backup1", Convert.FromBase64String(saltAndHash[0]), 10000, System.Security.Cryptography.HashAlgorithmName.SHA256))
+            {
+                Assert.Equal(saltAndHash[1], Convert.ToBase64String(pbkdf2.GetBytes(32)));
+            }
         }
 
         [Fact]

@@ -86,7 +86,7 @@ namespace UserSetting
                 return;
             }
             string sql = String.Format("Update tabBackupPassword Set BackupPassword='{0}';",
-                ConsoleDBAccess.UserSettingDBAccess.Instance.md5(txbPassword.Text));
+                ConsoleDBAccess.UserSettingDBAccess.Instance.saltedHash(txbPassword.Text));
             m_adapter.exec(dbPath, sql);
             VELLABEXMessageBox.PromptSuccess(UserSetting.UserSetting_SaveSuccessful);
             txbPassword.Clear();

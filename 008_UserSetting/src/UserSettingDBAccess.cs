@@ -129,6 +129,18 @@ namespace ConsoleDBAccess
             }
         }
 
+        /// <summary>
+        /// A salted PBKDF2 (HMAC-SHA256, 10000 rounds) of the text: a new random 16-byte salt and
+        /// the 32-byte hash, as "salt:hash" in base64.
+        /// </summary>
+        public string saltedHash(string text)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(text, 16, 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
         private static DataTable query(string sql, params SQLiteParameter[] parameters)
         {
             return new DatabaseAdapter.DatabaseAdapter().getTable(dbPath, sql, parameters);

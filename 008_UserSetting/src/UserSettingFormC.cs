@@ -138,6 +138,7 @@ namespace UserSetting
             formAddUser.OnSaveComplete -= new EventHandler(UserSave_Complete);
             formAddUser.OnSaveComplete += new EventHandler(UserSave_Complete);
             formAddUser.ShowDialog();
+            formAddUser.Dispose();
 
         }
 
@@ -158,6 +159,7 @@ namespace UserSetting
                 formEditUser.OnSaveComplete -= new EventHandler(UserSave_Complete);
                 formEditUser.OnSaveComplete += new EventHandler(UserSave_Complete);
                 formEditUser.ShowDialog();
+                formEditUser.Dispose();
             }
 
         }
