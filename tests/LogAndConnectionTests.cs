@@ -52,6 +52,13 @@ namespace EKF.Tests
             Assert.Equal(new[] { "1 Program key B", "2 Program key A", "3 Remove key C" }, shownLogs(log));
             filterUserType(log, "Operator");
             Assert.Equal(new[] { "1 Program key B", "2 Remove key C" }, shownLogs(log));
+
+            // A group name with a comma stays in the Log column.
+            OperationLog.writeLogByProgramKeyGroup("North, West", "MSN3");
+            log = showLog();
+            DataRow newest = ((DataTable)find<DataGridView>(log, "dgvLogRecord").DataSource).Rows[0];
+            Assert.Equal(string.Format(SecureFunc.Properties.Resources.OpertionLog_ProgramKeyGroup, "North, West"), newest["Log"]);
+            Assert.Equal("MSN3", newest["Radio MSN"]);
         }
 
         [Fact]

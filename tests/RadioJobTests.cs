@@ -133,6 +133,23 @@ namespace EKF.Tests
                 Assert.False(KVLAPIController.Instance().isSupportKVL(ref reason));
                 shown = Dialogs.Answer(() => runKeys("Cmd_ProgramKey", "Key0001"), "btnOK");
                 Assert.Equal(new[] { reason }, shown);
+
+                // Keys queued while no radio is connected fail once each, and the queue ends.
+                List<KeyProgramTaskStatus> failed = new List<KeyProgramTaskStatus>();
+                bool finished = false;
+                ProgramController.TaskStatusEvent onStatus = (sender, taskStatus, results) =>
+                {
+                    if (taskStatus == ProgramTaskStatus.ProgramTaskStatus_Fail) failed.AddRange(results);
+                    finished |= taskStatus == ProgramTaskStatus.ProgramTaskStatus_AllTaskFinished;
+                };
+                DataTable tasks = ProgramController.Instance.getTaskClone();
+                tasks.Rows.Add(Guid.NewGuid().ToString(), "program", "T1", "AES-256", "TEK", 1, 1, "00");
+                ProgramController.Instance.TaskStatusEventHandler += onStatus;
+                ProgramController.Instance.addTasks(tasks);
+                bool ended = RadioLink.waitFor(() => finished);
+                ProgramController.Instance.TaskStatusEventHandler -= onStatus;
+                Assert.True(ended);
+                Assert.Single(failed);
             }
             finally
             {
@@ -202,6 +219,8 @@ namespace EKF.Tests
             for (int i = 1; i <= 14; i++) tasks.Rows.Add(Guid.NewGuid().ToString(), "program", "T" + i, "AES-256", "TEK", i, i, "00");
             tasks.Rows.Add(Guid.NewGuid().ToString(), "program", "D1", "DES", "TEK", 20, 20, "00");
             tasks.Rows.Add(Guid.NewGuid().ToString(), "program", "K1", "AES-256", "KEK", 61440, 30, "00");
+            // A key to remove is sent in a batch of its own.
+            tasks.Rows.Add(Guid.NewGuid().ToString(), "remove", "R1", "AES-256", "TEK", 40, 40, "00");
             List<int> batches = new List<int>();
             bool finished = false;
             KVLAPIController.LoadAndDeleteMultiKeysEvent onBatch = (sender, reqId, errorCode, resp) => batches.Add(resp.count);
@@ -218,8 +237,18 @@ namespace EKF.Tests
                 KVLAPIController.Instance().LoadAndDeleteMultiKeysEventHandler -= onBatch;
                 ProgramController.Instance.TaskStatusEventHandler -= onStatus;
             }
-            Assert.Equal(new[] { 1, 12, 2, 1 }, batches);
+            Assert.Equal(new[] { 1, 12, 2, 1, 1 }, batches);
             Assert.Equal(16, radioKeys().Length);
+        }
+
+        [Fact]
+        public void ProgressDialogEndsCancelledWhenItsWorkThrows()
+        {
+            using (frmProgramingOrRemoving dialog = new frmProgramingOrRemoving())
+            {
+                dialog.setMethod(typeof(Convert).GetMethod("ToInt32", new[] { typeof(string) }), new object[] { "x" }, this);
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            }
         }
     }
 }

@@ -478,6 +478,7 @@ namespace SecureFunc
             // Unsubscribe after the wait form closes so later task events from the shared
             // controller do not reach a form that has finished.
             ProgramController.Instance.TaskStatusEventHandler -= new ProgramController.TaskStatusEvent(Instance_TaskStatusEventHandler);
+            m_waitForm.Dispose();
             m_waitForm = null;
         }
 

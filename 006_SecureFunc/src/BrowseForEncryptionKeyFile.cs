@@ -50,8 +50,6 @@ namespace SecureFunc
 
         private void LoadFile()
         {
-            // A file shorter than four bytes makes the bytes[3] check below throw
-            // IndexOutOfRangeException.
             byte[] bytes = System.IO.File.ReadAllBytes(tbxPath.Text);
             // The temp folder is emptied before the file is read. A failure here is rethrown, and
             // no error box is shown.
@@ -60,8 +58,8 @@ namespace SecureFunc
            
             #region  文件已经被加密
             // The byte at index 3 gives the storage state and decides whether a password is asked
-            // for.
-            if (bytes[3] == Convert.ToByte(ENUM_STORAGESTATE.ENCRYPTED))
+            // for; a shorter file is read as not encrypted, and ReadFile refuses it.
+            if (bytes.Length > 3 && bytes[3] == Convert.ToByte(ENUM_STORAGESTATE.ENCRYPTED))
             {
                 // 验证密码
                 EKFPwdConfirmForm ekfPwdForm = new EKFPwdConfirmForm();
@@ -89,6 +87,7 @@ namespace SecureFunc
                         m_isTopUI = false;
                     }
                 }
+                ekfPwdForm.Dispose();
             }
             #endregion
 

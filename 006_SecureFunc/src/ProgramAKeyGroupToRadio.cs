@@ -333,6 +333,7 @@ namespace SecureFunc
             // Removing a new delegate with the same target and method detaches the one added
             // above. Without it, a later run would handle each event twice.
             ProgramController.Instance.TaskStatusEventHandler -= new ProgramController.TaskStatusEvent(Instance_TaskStatusEventHandler);
+            m_waitForm.Dispose();
             m_waitForm = null;
         }
 

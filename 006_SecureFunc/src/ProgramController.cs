@@ -145,7 +145,6 @@ namespace SecureFunc
                     if (m_index + 1 < m_tab.Rows.Count)
                     {
                         int i = 0;
-                        int resetCount = 0;
                         List<KeyProgramTaskStatus> keyResultList = new List<KeyProgramTaskStatus>();
                         // Walks the same rows the last batch was built from, starting after
                         // m_index, and pairs row index with ack slot i; this only lines up because
@@ -169,9 +168,10 @@ namespace SecureFunc
                                 else if (resp.rekeyAck[i].Status == 0x7F)
                                 {
                                     // 0x7F leaves the key at Start instead of failing it, so the
-                                    // UI sees it as still pending while it is queued again.
+                                    // UI sees it as still pending while it is queued again at the
+                                    // end of the table.
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_Start;
-                                    resetCount++;
+                                    m_tab.Rows.Add(dr.ItemArray);
                                 }
                                 else
                                 {
@@ -189,7 +189,7 @@ namespace SecureFunc
                                 else if (resp.rekeyAck[i].Status == 0x7F)
                                 {
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_Start;
-                                    resetCount++;
+                                    m_tab.Rows.Add(dr.ItemArray);
                                 }
                                 else
                                 {
@@ -199,10 +199,9 @@ namespace SecureFunc
                             keyResultList.Add(keyProgramStatus);
                         }
 
-                        // Keys acknowledged with 0x7F count as not done, so the cursor stops
-                        // before them and they are sent again; e.g. count 12 with 3 resets
-                        // advances m_index by 9, leaving those three for the next batch.
-                        m_index += resp.count - resetCount;
+                        // The cursor passes the whole batch; keys acknowledged with 0x7F were
+                        // queued again above, wherever they stood in the batch.
+                        m_index += resp.count;
                         notifyUI(ProgramTaskStatus.ProgramTaskStatus_Success, keyResultList);
                     }
                 }
@@ -235,40 +234,58 @@ namespace SecureFunc
                 !tab.Columns.Contains("CKRID") ||
                 !tab.Columns.Contains("KeyID") ||
                 !tab.Columns.Contains("KeyValue")) return false;
-            // The new row is added before its fields are set; all columns are untyped, so values
-            // are stored as given.
-            foreach (DataRow dr in tab.Rows)
+            try
             {
-                DataRow newDr = m_tab.NewRow();
-                m_tab.Rows.Add(newDr);
-                newDr["Guid"] = dr["Guid"];
-                newDr["Command"] = dr["Command"];
-                newDr["KeyAlias"] = dr["KeyAlias"];
-                newDr["Algorithm"] = dr["Algorithm"];
-                newDr["KeyType"] = dr["KeyType"];
-                newDr["CKRID"] = dr["CKRID"];
-                newDr["KeyID"] = dr["KeyID"];
-                newDr["KeyValue"] = dr["KeyValue"];
-            }
-            // Sorting by KeyType then Algorithm, both descending, groups rows so the batching
-            // rules above split them as seldom as possible.
-            m_tab.DefaultView.Sort = "[KeyType] Desc,[Algorithm] Desc";
-            // ToTable replaces m_tab with a new sorted table; m_index is reset below because old
-            // row positions no longer apply.
-            m_tab = m_tab.DefaultView.ToTable();
-            Log.Log.debug("addTasks [{0}]", m_tab.Rows.Count);
-            if (m_timer == null)
-            {
+                // The timer and reply handlers read the table on other threads.
+                tabLock.EnterWriteLock();
+                // Rows up to m_index are done; they are dropped so that the new queue does not
+                // send them again.
+                for (int done = Math.Min(m_index, m_tab.Rows.Count - 1); done >= 0; done--)
+                {
+                    m_tab.Rows.RemoveAt(done);
+                }
+                // The new row is added before its fields are set; all columns are untyped, so values
+                // are stored as given.
+                foreach (DataRow dr in tab.Rows)
+                {
+                    DataRow newDr = m_tab.NewRow();
+                    m_tab.Rows.Add(newDr);
+                    newDr["Guid"] = dr["Guid"];
+                    newDr["Command"] = dr["Command"];
+                    newDr["KeyAlias"] = dr["KeyAlias"];
+                    newDr["Algorithm"] = dr["Algorithm"];
+                    newDr["KeyType"] = dr["KeyType"];
+                    newDr["CKRID"] = dr["CKRID"];
+                    newDr["KeyID"] = dr["KeyID"];
+                    newDr["KeyValue"] = dr["KeyValue"];
+                }
+                // Sorting by KeyType then Algorithm, both descending, groups rows so the batching
+                // rules above split them as seldom as possible.
+                m_tab.DefaultView.Sort = "[KeyType] Desc,[Algorithm] Desc";
+                // ToTable replaces m_tab with a new sorted table; m_index is reset below because old
+                // row positions no longer apply.
+                m_tab = m_tab.DefaultView.ToTable();
+                Log.Log.debug("addTasks [{0}]", m_tab.Rows.Count);
+                if (m_timer == null)
+                {
 
-                // One-shot timer with a 1 ms interval: each batch is scheduled by calling Start
-                // again rather than by a repeating tick.
-                m_timer = new System.Timers.Timer(1.0);//实例化Timer类，设置间隔时间，毫秒
-                m_timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);//到达时间的时候执行事件
-                m_timer.AutoReset = false;//设置是执行一次（false）还是一直执行(true)
-                m_timer.Enabled = true;//是否执行System.Timers.Timer.Elapsed事件
+                    // One-shot timer with a 1 ms interval: each batch is scheduled by calling Start
+                    // again rather than by a repeating tick.
+                    m_timer = new System.Timers.Timer(1.0);//实例化Timer类，设置间隔时间，毫秒
+                    m_timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);//到达时间的时候执行事件
+                    m_timer.AutoReset = false;//设置是执行一次（false）还是一直执行(true)
+                    m_timer.Enabled = true;//是否执行System.Timers.Timer.Elapsed事件
+                }
+                m_index = -1;
+                // A reply still pending was for rows that the sort has moved: it is dropped, and
+                // those rows are sent again.
+                m_curReqId = -1;
+                m_timer.Start();
             }
-            m_index = -1;
-            m_timer.Start();
+            finally
+            {
+                tabLock.ExitWriteLock();
+            }
             return true;
         }
 
@@ -371,6 +388,12 @@ namespace SecureFunc
                             {
                                 break;
                             }
+                            // A batch holds only one command, since it is loaded or deleted as a
+                            // whole.
+                            if (i > 0 && isProgram != (dr["Command"].ToString() == "program"))
+                            {
+                                break;
+                            }
                             // Program batches also must share one algorithm; delete rows are not
                             // split by algorithm.
                             if (dr["Command"].ToString() == "program" && i > 0 && currAlg != dr["Algorithm"].ToString())
@@ -388,8 +411,7 @@ namespace SecureFunc
                             key.KeyID = (ushort)Convert.ToInt32(dr["KeyID"]);
                             byte[] strKeyValue = convertKeyValue(key.AlgorithmID, dr["KeyValue"].ToString());
                             Array.Copy(strKeyValue, key.Key, strKeyValue.Length);
-                            // The command of the last row added decides whether the whole batch is
-                            // loaded or deleted, so mixed batches are sent under one command.
+                            // Every row of the batch has this command (see the check above).
                             isProgram = (dr["Command"].ToString() == "program");
                             json_key.key[i] = key;
                         }
@@ -421,11 +443,12 @@ namespace SecureFunc
                             }
                         }
                         Log.Log.debug("m_curReqId [{0}]", m_curReqId);
-                        // On a failed send the timer is restarted at once, but m_index is not
-                        // advanced, so the same rows are tried again on the next tick.
+                        // On a failed send the batch is reported as failed, the cursor passes it
+                        // and the timer is restarted at once for the next rows.
                         if (m_curReqId < 0)
                         {
                             notifyUI(ProgramTaskStatus.ProgramTaskStatus_Fail, keyResultList);
+                            m_index += keyResultList.Count;
                             m_timer.Start();
                         }
                         else

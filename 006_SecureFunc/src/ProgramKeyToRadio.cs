@@ -318,6 +318,7 @@ using Global;
             }
 
             ProgramController.Instance.TaskStatusEventHandler -= Instance_TaskStatusEventHandler;
+            m_waitForm.Dispose();
             m_waitForm = null;
         }
 

@@ -111,10 +111,13 @@ namespace SecureFunc
                     m_waitForm.updateBtn(true, false);
                 }
 
-                // The log entry is written whether the erase succeeded or failed, and also when no
-                // wait dialog exists.
-                string modelNumber = FenleRoController.Instance().DeviceInfo.msn;
-                OperationLog.writeLogByRemoveAllKey(modelNumber);
+                // The log entry, which says the radio was cleared, is written only when the erase
+                // succeeded, also when no wait dialog exists.
+                if (errorCode == UniKVLErrorCode.UniErr_OK)
+                {
+                    string modelNumber = FenleRoController.Instance().DeviceInfo.msn;
+                    OperationLog.writeLogByRemoveAllKey(modelNumber);
+                }
             }
         }
 

@@ -152,13 +152,12 @@ namespace SecureFunc
                 dtlist.Add(SecurityDataController.Instance.m_tabDataAllKeySetting);
                 dtlist.Add(SecurityDataController.Instance.m_tabDataGroupSetting);
                 dtlist.Add(SecurityDataController.Instance.m_tabDataGroupAndKey);
-                // A failed text write only shows a message; the EKF save below still runs against
-                // whatever is at Txtpath.
+                // A failed text write shows the failure, and no EKF file is packed from Txtpath.
                 if (!Global.CsvFileConverter.writeTxtFile(Txtpath, dtlist))
                 {
                     MessageBox.Show(Properties.Resources.P_CreateEKFFail, Properties.Resources.P_Fail);
                 }
-                if (!Global.EKFFileConverter.SaveEKFFile(need, dt, tbxAdminPassword.Text, tbxOperatorPassword.Text, Txtpath, dlgSave.FileName))
+                else if (!Global.EKFFileConverter.SaveEKFFile(need, dt, tbxAdminPassword.Text, tbxOperatorPassword.Text, Txtpath, dlgSave.FileName))
                 {
                     MessageBox.Show(Properties.Resources.P_CreateEKFFail, Properties.Resources.P_Fail);
                 }
@@ -177,6 +176,7 @@ namespace SecureFunc
                 // cancelling the file dialog keeps it open.
                 DialogResult = DialogResult.OK;
             }
+            dlgSave.Dispose();
         }
 
         /// <summary>

@@ -64,8 +64,14 @@ namespace SecureFunc {
             if (_Method != null && _owner != null) {
                 ThreadStart job = delegate {
                     // Runs off the UI thread, so the invoked method must marshal any calls back to
-                    // this form's controls.
-                    _result = _Method.Invoke(_owner, _args);                    
+                    // this form's controls. A method that throws is logged and the dialog ends as
+                    // cancelled.
+                    try {
+                        _result = _Method.Invoke(_owner, _args);
+                    } catch (Exception exp) {
+                        Log.Log.exceptionToLog(exp);
+                        BeginInvoke(new MethodInvoker(delegate { this.DialogResult = System.Windows.Forms.DialogResult.Cancel; }));
+                    }
                 }; 
                 // Copies the UI culture so localized text matches; as a background thread it does
                 // not keep the process alive on exit.
