@@ -109,6 +109,11 @@ namespace Global
         /// </summary>
         private System.Timers.Timer m_detecteTimer = null;//檢測斷開連線計時器
         private int m_clientId = -1;    //連線id
+        /// <summary>
+        /// Set by an intentional disconnect, so the drop it causes starts no reconnect; cleared by
+        /// reConncetRadio.
+        /// </summary>
+        private bool m_stayDisconnected = false;
 
 
         /// <summary>
@@ -197,6 +202,7 @@ namespace Global
             // target is requested, it returns -1 and disconnects; the new target is reached later
             // through the None callback and the retry timer. If not connected, it returns 0 and
             // starts a connect.
+            m_stayDisconnected = false;
             if (m_clientId > 0)
             {
                 if (ip == m_ip && port == m_port)
@@ -210,7 +216,7 @@ namespace Global
                     // uses it.
                     m_ip = ip;
                     m_port = port;
-                    disConnectRadio();
+                    disConnectRadio(true);
                     return -1;
                 }
                 
@@ -266,15 +272,16 @@ namespace Global
 
 
         /// <summary>
-        /// 關閉連結
+        /// 關閉連結; with reconnect the retry timer connects again to the stored target.
         /// </summary>
-        public void disConnectRadio()
+        public void disConnectRadio(bool reconnect = false)
         {
             try
             {
                 // The timer is stopped first so it does not reconnect right after an intentional
                 // disconnect.
                 m_detecteTimer.Stop();
+                m_stayDisconnected = !reconnect;
                 // m_clientId is not cleared here; it returns to -1 when the library reports the
                 // None status.
                 if (m_clientId > 0)
@@ -294,6 +301,7 @@ namespace Global
                     text.AppendLine("【堆疊呼叫】：" + e.StackTrace);
                 }
                 text.AppendLine("***************************************************************");
+                Log.Log.exception(text.ToString());
             }
         }
 
@@ -332,8 +340,12 @@ namespace Global
 
                 //斷線時的狀態;並檢知連線層是否連上
                 m_clientId = -1;
-                // The timer starts the automatic reconnect loop after any drop.
-                m_detecteTimer.Start();
+                // The timer starts the automatic reconnect loop after any drop that
+                // disConnectRadio did not ask to keep.
+                if (!m_stayDisconnected)
+                {
+                    m_detecteTimer.Start();
+                }
             }
 
             //時間通知給UI層
@@ -468,7 +480,14 @@ namespace Global
 
                 IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
                 Marshal.StructureToPtr(fileData, iP, false);
-                return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneFile, iP);
+                try
+                {
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneFile, iP);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(iP);
+                }
             }
             return -2;
         }
@@ -486,7 +505,14 @@ namespace Global
 
                 IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
                 Marshal.StructureToPtr(fileData, iP, false);
-                return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneDir, iP);
+                try
+                {
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneDir, iP);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(iP);
+                }
             }
             return -2;
         }
@@ -502,7 +528,14 @@ namespace Global
             {
                 IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(read));
                 Marshal.StructureToPtr(read, iP, false);
-                return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_Local_CodePlugValue, iP);
+                try
+                {
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_Local_CodePlugValue, iP);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(iP);
+                }
             }
             return -2;
         }
@@ -528,7 +561,14 @@ namespace Global
 
                 IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
                 Marshal.StructureToPtr(fileData, iP, false);
-                return FenleRo.FenleRo.UniRadio_ControlRequest(m_clientId, FenleRo.UniCommandType.UniCmdType_SendOneFile, iP);
+                try
+                {
+                    return FenleRo.FenleRo.UniRadio_ControlRequest(m_clientId, FenleRo.UniCommandType.UniCmdType_SendOneFile, iP);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(iP);
+                }
             }
             return -2;
         }

@@ -142,9 +142,9 @@ namespace StatusBar
                     btnRight.Visible = false;
                 }
             }
-            else if(mainPanel.Location.X < btnLeft.Width && rect.Width != m_mainFormWidth)
+            else if(mainPanel.Location.X < btnLeft.Width)
             {
-                //主界面宽度变小
+                //主界面宽度变小或不变
                 if (rect.Width <= m_mainFormWidth)
                 {
                     Point mainPanelLocation = new System.Drawing.Point(m_mainPanelLocationX, mainPanel.Location.Y);
@@ -255,6 +255,7 @@ namespace StatusBar
             deviceInfoInFrom.StartPosition = FormStartPosition.CenterScreen;
             // ShowDialog blocks until the dialog closes, so the cursor is reset only afterwards.
             deviceInfoInFrom.ShowDialog();
+            deviceInfoInFrom.Dispose();
             btn_device.Cursor = Cursors.Hand;
         }
     }
