@@ -48,6 +48,18 @@ namespace EKF.Tests
             }
         }
 
+        [Fact]
+        public void ColumnsStayAtTheMenusLeftEdgeWhenTheMenuIsPlacedFurtherRight()
+        {
+            using (Form window = new Form())
+            {
+                MenuBarManager menu = showMenu(window);
+                menu.resizeControl(window, new Rectangle(30, 0, 900, 500));
+                Assert.Equal(30, menu.Left);
+                Assert.Equal(0, menu.Controls["mainPanelMenuBar1"].Left);
+            }
+        }
+
         /// <summary>
         /// Raises the control's mouse event as the mouse does, the pointer put at screen first.
         /// </summary>

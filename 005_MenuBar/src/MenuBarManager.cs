@@ -198,7 +198,7 @@ namespace MenuBar
             Height = rect.Height;
             Width = rect.Width;
 
-            int curPlLocationX = Location.X;
+            int curPlLocationX = 0;
 
             for (int index = 0; index < m_plMenuList.Count; index++)
             {
@@ -461,7 +461,15 @@ namespace MenuBar
                 m_downButtonList.Remove(b2);
                 Controls.Remove(b1);
                 Controls.Remove(b2);
+                b1.Dispose();
+                b2.Dispose();
+                up.Dispose();
             }
+
+            // The per-column lists are indexed by TabIndex - 1, so they drop the removed columns too.
+            m_itemOffSetHeight.RemoveRange(m_plMenuList.Count, m_itemOffSetHeight.Count - m_plMenuList.Count);
+            m_itemTotalHeight.RemoveRange(m_plMenuList.Count, m_itemTotalHeight.Count - m_plMenuList.Count);
+            m_itemOffSetPosY.RemoveRange(m_plMenuList.Count, m_itemOffSetPosY.Count - m_plMenuList.Count);
         }
 
         private void UpBtn_Click(object sender, EventArgs e)
@@ -639,8 +647,10 @@ namespace MenuBar
                     object curObj1 = Activator.CreateInstance(t);
                     if (t.BaseType.Name == "Form")//判断是否是窗口启动项目
                     {
-                        Form form = (Form)curObj1;
-                        form.ShowDialog();
+                        using (Form form = (Form)curObj1)
+                        {
+                            form.ShowDialog();
+                        }
                     }
                     return true;
                 }
@@ -757,6 +767,9 @@ namespace MenuBar
                         List<StepItem> stepItemList = StepItemManagement.getStepItemList(funcMenu);
 
                         AddMenuBar(stepItemList);
+                        // AddMenuBar styles the new column's buttons through setButtonSelected,
+                        // which moves m_lastSelectedItem, so it is set back to the step that runs.
+                        m_lastSelectedItem = btn;
 
                         // The new column must be added before adjustFunctionPanel, because the
                         // function panel's width depends on the column count. The entry method is
@@ -780,8 +793,9 @@ namespace MenuBar
                         Global.Environment.Instance.activeUi = plugin.m_object;
                         return true;
                     }
-                    catch (Exception)
+                    catch (Exception exp)
                     {
+                        Log.Log.exceptionToLog(exp);
                         return false;
                     }
                 }
