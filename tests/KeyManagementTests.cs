@@ -150,6 +150,24 @@ namespace EKF.Tests
         }
 
         [Fact]
+        public void KeyListSortKeepsTheSelectedKeyWhileADeletedKeyIsNotYetAccepted()
+        {
+            EncryptionKeyList keyList = open(samplePath, "", true);
+            DataGridView grid = find<DataGridView>(keyList, "dgvKeyList");
+            // Adding a key accepts the table's rows; a row deleted after that stays in it, marked.
+            Assert.True(keyList.addNewRow("Added", "DES", "TEK", "7", "26", "0011223344556677", out string err), err);
+            ((DataTable)grid.DataSource).Select("KeyAlias='Key0001'")[0].Delete();
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ColKeyName"].Value.ToString() == "Key0003").Selected = true;
+            click(grid, -1, "ColKeyName", MouseButtons.Right);
+            ToolStrip menu = ToolStripManager.FindToolStrip("");
+            menu.Items[1].PerformClick();
+            menu.Dispose();
+            Assert.Equal(new[] { "Key0003", "Key0002", "Added" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColKeyName"].Value.ToString()));
+            Assert.Equal("Key0003", grid.SelectedRows[0].Cells["ColKeyName"].Value);
+        }
+
+        [Fact]
         public void DeleteKeysDropsTheirGroupLinks()
         {
             EncryptionKeyList keyList = open(samplePath, "", true);

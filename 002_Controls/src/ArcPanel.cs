@@ -99,8 +99,10 @@ namespace Controls
         {
             // The full-size path becomes the window Region, clipping painting and children to the
             // rounded shape. The path kept for the border is inset by 1 pixel on each side.
+            if (clientBound != null) clientBound.Dispose();
             clientBound = ArcRegion.GetArcRegion(new Rectangle(0, 0, this.Width, this.Height), Radius);
             this.Region = new Region(ClientBound);
+            clientBound.Dispose();
             clientBound = ArcRegion.GetArcRegion(new Rectangle(1, 1, this.Width - 2, this.Height - 2), Radius);
             this.Invalidate();
         }

@@ -92,10 +92,12 @@ namespace Controls
         /// <param name="e">A <see cref="ControlEventArgs"/> that contains the event data.</param>
         protected override void OnControlAdded(ControlEventArgs e)
         {
-            // The throw comes before base, so ControlAdded is not raised for a rejected control.
+            // The throw comes before base, so ControlAdded is not raised for a rejected control,
+            // and the control is taken out of the collection again.
             FunctionButton chking = e.Control as FunctionButton;
             if (chking == null)
             {
+                this.Controls.Remove(e.Control);
                 throw new ArgumentException("The added control must be the FunctionButton");
             }
             base.OnControlAdded(e);

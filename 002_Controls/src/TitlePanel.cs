@@ -110,14 +110,14 @@ namespace Controls
         {
             base.OnPaint(e);
             // The title band uses the same inset as DisplayRectangle and is rounded only on top.
-            GraphicsPath clientBound = ArcRegion.GetUpArcRegion(new Rectangle(BorderWidth + 1, BorderWidth + 1, this.Width - (BorderWidth + 1) * 2, TitleHeight), Radius);
+            using (GraphicsPath clientBound = ArcRegion.GetUpArcRegion(new Rectangle(BorderWidth + 1, BorderWidth + 1, this.Width - (BorderWidth + 1) * 2, TitleHeight), Radius))
             using (Brush brush = new SolidBrush(TitleBackColor))
             {
                 e.Graphics.FillPath(brush, clientBound);
             }
             using (Brush brush = new SolidBrush(this.ForeColor))
+            using (StringFormat sf = new StringFormat())
             {
-                StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
                 sf.LineAlignment = StringAlignment.Center;
                 int mesureTextWidth = (int)e.Graphics.MeasureString(this.Text, Font).Width;
@@ -127,9 +127,11 @@ namespace Controls
                 {
                     // Only one step is tried: half a unit smaller in the font's own unit. Text
                     // that is still too wide is drawn with that size anyway.
-                    Font newFont = new Font(Font.FontFamily, Font.Size - 0.5f, Font.Style);
-                    e.Graphics.DrawString(Text, newFont, brush,
-                    new Rectangle(BorderWidth + 1 + 12, BorderWidth + 1, this.Width - (BorderWidth + 1 + 12) * 2, TitleHeight), sf);
+                    using (Font newFont = new Font(Font.FontFamily, Font.Size - 0.5f, Font.Style, Font.Unit))
+                    {
+                        e.Graphics.DrawString(Text, newFont, brush,
+                        new Rectangle(BorderWidth + 1 + 12, BorderWidth + 1, this.Width - (BorderWidth + 1 + 12) * 2, TitleHeight), sf);
+                    }
                     return;
                 }
                 e.Graphics.DrawString(Text, Font, brush,

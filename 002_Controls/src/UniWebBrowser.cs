@@ -53,7 +53,7 @@ namespace Controls
             // Zero or negative disables the timeout.
             if (timeout <= 0) return;
             // The callback disposes the timer, so it fires at most once per navigation. It runs on
-            // a thread-pool thread, so Stop and WebStatusChanged run there too.
+            // a thread-pool thread and hands the work to the control's own thread.
             timer = new System.Threading.Timer(new System.Threading.TimerCallback(TimeoutProcess), null, timeout, timeout);
         }
         private void TimeoutClose()
@@ -67,6 +67,11 @@ namespace Controls
         private System.Threading.Timer timer = null;
         private void TimeoutProcess(object obj)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new System.Threading.TimerCallback(TimeoutProcess), obj);
+                return;
+            }
             TimeoutClose();
 
             Stop();

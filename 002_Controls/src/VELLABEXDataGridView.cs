@@ -39,6 +39,7 @@ namespace Controls
         public int SecondPrimaryKeyColumnIndex = -1;
         #endregion 排序修改
         private bool isSorting = false;
+        private ContextMenuStrip sortMenu = null;
 
         public VELLABEXDataGridView()
         {
@@ -208,7 +209,10 @@ namespace Controls
                     string DataPropertyName = this.Columns[e.ColumnIndex].DataPropertyName;
                     string HeaderText = this.Columns[e.ColumnIndex].HeaderText;
 
+                    // The previous sort menu is released when a new one is built.
+                    if (sortMenu != null) sortMenu.Dispose();
                     ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
+                    sortMenu = contextMenuStrip;
 
                     ToolStripMenuItem asc = new ToolStripMenuItem(string.Format(LKey.SortByAscending, HeaderText)); 
                     // The click handlers read the column index back from this Tag.
@@ -316,18 +320,18 @@ namespace Controls
         }
 
         /// <summary>
-        /// Reads the key from the DataTable row at the selected grid row's index, so grid order
-        /// must match DataTable.Rows order, as it does after a sort that rebinds. Returns empty
-        /// when nothing is selected or PrimaryKeyColumnIndex is negative.
+        /// Reads the key from the DataRow bound to the selected grid row, so rows deleted but not
+        /// yet accepted in the table do not shift it. Returns empty when nothing is selected or
+        /// PrimaryKeyColumnIndex is negative.
         /// </summary>
         private string getFocusKeyKeyValue(System.Data.DataTable DataSourceDataTable)
         {
             string keyValue = string.Empty;
             if (this.SelectedRows != null && this.SelectedRows.Count > 0 && this.PrimaryKeyColumnIndex >= 0)
             {
-                int rowIndex = this.SelectedRows[0].Index;
+                DataRowView rowView = (DataRowView)this.SelectedRows[0].DataBoundItem;
                 string DataPropertyName = this.Columns[this.PrimaryKeyColumnIndex].DataPropertyName;
-                keyValue = DataSourceDataTable.Rows[rowIndex][DataPropertyName].ToString();
+                keyValue = rowView[DataPropertyName].ToString();
             }
             return keyValue;
         }
@@ -336,9 +340,9 @@ namespace Controls
             string keyValue = string.Empty;
             if (this.SelectedRows != null && this.SelectedRows.Count > 0 && this.SecondPrimaryKeyColumnIndex >= 0)
             {
-                int rowIndex = this.SelectedRows[0].Index;
+                DataRowView rowView = (DataRowView)this.SelectedRows[0].DataBoundItem;
                 string DataPropertyName = this.Columns[this.SecondPrimaryKeyColumnIndex].DataPropertyName;
-                keyValue = DataSourceDataTable.Rows[rowIndex][DataPropertyName].ToString();
+                keyValue = rowView[DataPropertyName].ToString();
             }
             return keyValue;
         }
@@ -495,22 +499,28 @@ namespace Controls
             this.EndEdit();
 
             isSorting = true;
-            Type dSince = this.DataSource.GetType();
-            // Matching on the type name also accepts derived tables whose names contain DataTable.
-            if (dSince.Name.Contains("DataTable"))
+            try
             {
-                System.Data.DataTable DataSourceDataTable = (System.Data.DataTable)this.DataSource;
-
-                if( DataSourceDataTable != null)
+                Type dSince = this.DataSource.GetType();
+                // Matching on the type name also accepts derived tables whose names contain DataTable.
+                if (dSince.Name.Contains("DataTable"))
                 {
-                    string columnName = getSortDataPropertyName(e.ColumnIndex);
-                    string keyValue = getFocusKeyKeyValue(DataSourceDataTable);
-                    string secondKeyValue  =getFocusKeySecondKeyValue(DataSourceDataTable);
-                    int sortAndSelectIndex = sortAndSelect(DataSourceDataTable, e.ColumnIndex, keyValue,secondKeyValue, columnName, isAsc);
-                    selectRowAndCol(sortAndSelectIndex, e.ColumnIndex);
+                    System.Data.DataTable DataSourceDataTable = (System.Data.DataTable)this.DataSource;
+
+                    if( DataSourceDataTable != null)
+                    {
+                        string columnName = getSortDataPropertyName(e.ColumnIndex);
+                        string keyValue = getFocusKeyKeyValue(DataSourceDataTable);
+                        string secondKeyValue  =getFocusKeySecondKeyValue(DataSourceDataTable);
+                        int sortAndSelectIndex = sortAndSelect(DataSourceDataTable, e.ColumnIndex, keyValue,secondKeyValue, columnName, isAsc);
+                        selectRowAndCol(sortAndSelectIndex, e.ColumnIndex);
+                    }
                 }
             }
-            isSorting = false;
+            finally
+            {
+                isSorting = false;
+            }
             this.OnSorted(e);
             this.OnDataBindingComplete(new DataGridViewBindingCompleteEventArgs(ListChangedType.Reset));
         }
@@ -555,6 +565,7 @@ namespace Controls
         {
             if (rowIndex < 0 || rowIndex >= this.Rows.Count) return;
             this.Rows.RemoveAt(rowIndex) ;
+            if (this.DataSource == null) return;
 
             Type dSince = this.DataSource.GetType();
             if (dSince.Name.Contains("DataTable"))
@@ -635,6 +646,9 @@ namespace Controls
                     if (DataSourceDataTable != null)
                     {
                         isSorting = true;
+                        // Rows deleted but not yet accepted would shift the table's indices away
+                        // from the grid's.
+                        DataSourceDataTable.AcceptChanges();
                         DataRow dr = DataSourceDataTable.NewRow();
                         dr.ItemArray = DataSourceDataTable.Rows[index].ItemArray;
                         DataSourceDataTable.Rows.RemoveAt(index);

@@ -11,6 +11,8 @@ namespace Controls
     {
         private Point preLocation = Point.Empty;
         bool setLocation = true;
+        // The Image that RightLayout mirrored, so it is flipped once and LeftLayout flips it back.
+        private Image mirroredImage = null;
 
 
         public VELLABEXPictureBox()
@@ -66,6 +68,11 @@ namespace Controls
             {
                 Location = new Point(PreLocation.X, PreLocation.Y);
                 this.RightToLeft = RightToLeft.No;
+                if (null != Image && mirroredImage == Image)
+                {
+                    Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                    mirroredImage = null;
+                }
             }
         }
 
@@ -77,11 +84,12 @@ namespace Controls
             {
                 Location = new Point(Parent.Size.Width - PreLocation.X - this.Width, PreLocation.Y);
                 RightToLeft = RightToLeft.Yes;
-                if (null != Image)
+                if (null != Image && mirroredImage != Image)
                 {
-                    // Flips the Image object itself. A second RightLayout flips it back, and
-                    // LeftLayout leaves it as it is.
+                    // Flips the Image object itself, once: a second RightLayout leaves it
+                    // mirrored, and LeftLayout flips it back.
                     Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                    mirroredImage = Image;
                 }
             }
         }

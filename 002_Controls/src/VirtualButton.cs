@@ -109,6 +109,9 @@ namespace Controls
             {
                 if (left != value)
                 {
+                    // The old bounds are invalidated too (as in Top, Width and Height), so the
+                    // parent repaints over the button's old image.
+                    if (Parent != null) Parent.Invalidate(ClientRectangle);
                     left = value;
                     Refresh();
                 }
@@ -124,6 +127,7 @@ namespace Controls
             {
                 if (top != value)
                 {
+                    if (Parent != null) Parent.Invalidate(ClientRectangle);
                     top = value;
                     Refresh();
                 }
@@ -139,6 +143,7 @@ namespace Controls
             {
                 if (width != value)
                 {
+                    if (Parent != null) Parent.Invalidate(ClientRectangle);
                     width = value;
                     Refresh();
                 }
@@ -154,6 +159,7 @@ namespace Controls
             {
                 if (height != value)
                 {
+                    if (Parent != null) Parent.Invalidate(ClientRectangle);
                     height = value;
                     Refresh();
                 }
@@ -578,7 +584,10 @@ namespace Controls
                 // 无效端
                 Parent.Invalidate(ClientRectangle);
                 //控件重绘
-                OnPaint(Parent.CreateGraphics());
+                using (Graphics g = Parent.CreateGraphics())
+                {
+                    OnPaint(g);
+                }
             }
         }
         /// <summary>
@@ -604,6 +613,7 @@ namespace Controls
 
             // 3)文本
             DrawImageAndString(g, clientBound, clientRectangle);
+            clientBound.Dispose();
         }
         /// <summary>
         /// 背景绘制
@@ -656,6 +666,9 @@ namespace Controls
             //中间空白色块
             int width = rec.Width - Radius - BorderSize * 2;
             int height = rec.Height / 2;
+            // A button too narrow or too flat for the gloss gets none: its brush would be built
+            // over an empty rectangle.
+            if (width <= 0 || height <= 0) { return; }
             // The ellipse is centred horizontally and starts half a button height above the top.
             // Example: height 30 gives height 15, and rectE runs from Y - 15 to Y + 15.
             Rectangle rectE = new Rectangle(rec.X + (rec.Width - width) / 2, rec.Y - height, width, height * 2);
@@ -728,21 +741,21 @@ namespace Controls
                 // sits 1 pixel higher.
                 if (this.MouseStatus == MouseStatus.Down)
                 {
-                    StringFormat sf = new StringFormat();
-                    sf.Alignment = textAlign_Ver;
-                    sf.LineAlignment = textAlign_Hor;
+                    using (StringFormat sf = new StringFormat())
                     using (SolidBrush brush = new SolidBrush(ForeColor))
                     {
+                        sf.Alignment = textAlign_Hor;
+                        sf.LineAlignment = textAlign_Ver;
                         g.DrawString(Text, Font, brush, new Rectangle(rec.X, rec.Y, rec.Width, rec.Height - 2), sf);
                     }
                 }
                 else
                 {
-                    StringFormat sf = new StringFormat();
-                    sf.Alignment = textAlign_Ver;
-                    sf.LineAlignment = textAlign_Hor;
+                    using (StringFormat sf = new StringFormat())
                     using (SolidBrush brush = new SolidBrush(ForeColor))
                     {
+                        sf.Alignment = textAlign_Hor;
+                        sf.LineAlignment = textAlign_Ver;
                         g.DrawString(Text, Font, brush, new Rectangle(rec.X, rec.Y, rec.Width, rec.Height), sf);
                     }
                 }

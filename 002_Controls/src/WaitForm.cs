@@ -16,6 +16,7 @@ namespace Controls
         private object[] _args = null;
         private bool _autoClose = true;
         private object _result;
+        private Exception _error;
         public object Result { get { return _result; } }
 
         private object _owner;
@@ -40,9 +41,12 @@ namespace Controls
 
             WaitForm w = new WaitForm(method, args, caption, message, owner, true);
             w.ShowDialog();
+            w.Dispose();
 
             CheckForIllegalCrossThreadCalls = c;
-           
+            // What the invoked method threw is thrown here, on the caller's thread.
+            if (w._error != null) throw w._error;
+
             // Null when the invoked method returns void.
             return w.Result;
         }
@@ -52,9 +56,17 @@ namespace Controls
             // language.
             new System.Threading.Thread(delegate()
             { 
-                _result = _Method.Invoke(_owner, _args);
-                // Without autoClose the dialog stays open until CloseForm is called.
-                if (_autoClose)
+                try
+                {
+                    _result = _Method.Invoke(_owner, _args);
+                }
+                catch (Exception ex)
+                {
+                    _error = ex;
+                }
+                // Without autoClose the dialog stays open until CloseForm is called, unless the
+                // method threw.
+                if (_autoClose || _error != null)
                 {
                     // Keeps the dialog visible for at least 600 ms after the work ends.
                     System.Threading.Thread.Sleep(600);
