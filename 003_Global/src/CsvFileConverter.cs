@@ -113,14 +113,22 @@ namespace Global
             for (int i = 0; i < fields.Count; i++)
             {
                 if (i > 0) text.Append(',');
-                string field = fields[i];
-                if (field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
-                {
-                    field = "\"" + field.Replace("\"", "\"\"") + "\"";
-                }
-                text.Append(field);
+                text.Append(csvField(fields[i]));
             }
             text.Append("\r\n");
+        }
+
+        /// <summary>
+        /// The field as a record holds it: quoted, its quotes doubled, when it holds a comma, a
+        /// quote or a line break.
+        /// </summary>
+        public static string csvField(string field)
+        {
+            if (field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                field = "\"" + field.Replace("\"", "\"\"") + "\"";
+            }
+            return field;
         }
 
         /// <summary>

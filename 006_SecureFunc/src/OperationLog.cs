@@ -77,15 +77,15 @@ namespace SecureFunc
 		/// <param name="RadioMSN">Radio MSN</param>
 		public static void writeLogBySendKey(string keyAlias, string AlgorithmType, string keyType, string CRKID, string KeyID, string RadioMSN)
 		{
-			// Fields are joined with commas; the Log text is quoted by csvField when it holds a
-			// comma or a quote, so the line keeps the four CSV columns Date Time, User Type, Log
-			// and Radio MSN. CRKID and KeyID must parse as Int32, or Convert.ToInt32 throws and
-			// nothing is written. Each ID is logged both in decimal and in upper-case hex, so
+			// Fields are joined with commas; the Log text is quoted by CsvFileConverter.csvField
+			// when it holds a comma or a quote, so the line keeps the four CSV columns Date Time,
+			// User Type, Log and Radio MSN. CRKID and KeyID must parse as Int32, or Convert.ToInt32
+			// throws and nothing is written. Each ID is logged both in decimal and in upper-case hex, so
 			// "255" also gives "FF".
 			string outputStr = string.Format("{0},{1},{2},{3}",
 											DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 											Global.Environment.Instance.isAdmin ? Resources.P_Administrator : Resources.P_Operator,
-											csvField(string.Format(Resources.OpertionLog_SendOTAUpKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
+											CsvFileConverter.csvField(string.Format(Resources.OpertionLog_SendOTAUpKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
 											RadioMSN);
 			writeData(outputStr);
 		}
@@ -104,7 +104,7 @@ namespace SecureFunc
 			string outputStr = string.Format("{0},{1},{2},{3}",
 											DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 											Global.Environment.Instance.isAdmin ? Resources.P_Administrator : Resources.P_Operator,
-											csvField(string.Format(Resources.OpertionLog_ProgramKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
+											CsvFileConverter.csvField(string.Format(Resources.OpertionLog_ProgramKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
 											RadioMSN);
 			writeData(outputStr);
 
@@ -124,7 +124,7 @@ namespace SecureFunc
 			string outputStr = string.Format("{0},{1},{2},{3}",
 											DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 											Global.Environment.Instance.isAdmin ? Resources.P_Administrator : Resources.P_Operator,
-											csvField(string.Format(Resources.OpertionLog_RemoveKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
+											CsvFileConverter.csvField(string.Format(Resources.OpertionLog_RemoveKey, keyAlias, AlgorithmType, keyType, CRKID, Convert.ToString(Convert.ToInt32(CRKID), 16).ToUpper(), KeyID, Convert.ToString(Convert.ToInt32(KeyID), 16).ToUpper())),
 											RadioMSN);
 			writeData(outputStr);
 		}
@@ -157,7 +157,7 @@ namespace SecureFunc
 			string outputStr = string.Format("{0},{1},{2},{3}",
 											DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 											Global.Environment.Instance.isAdmin ? Resources.P_Administrator : Resources.P_Operator,
-											csvField(string.Format(Resources.OpertionLog_ProgramKeyGroup, groupName)),
+											CsvFileConverter.csvField(string.Format(Resources.OpertionLog_ProgramKeyGroup, groupName)),
 											RadioMSN);
 			writeData(outputStr);
 		}
@@ -173,19 +173,11 @@ namespace SecureFunc
 			string outputStr = string.Format("{0},{1},{2},{3}",
 											DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 											Global.Environment.Instance.isAdmin ? Resources.P_Administrator : Resources.P_Operator,
-											csvField(string.Format(Resources.OpertionLog_RemoveKeyGroup, groupName)),
+											CsvFileConverter.csvField(string.Format(Resources.OpertionLog_RemoveKeyGroup, groupName)),
 											RadioMSN);
 			writeData(outputStr);
 		}
 		#endregion
-
-		/// <summary>
-		/// A field of a log line: quoted, with its quotes doubled, when it holds a comma or a quote.
-		/// </summary>
-		static string csvField(string text)
-		{
-			return text.IndexOfAny(new[] { ',', '"' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
-		}
 
 		/// <summary>
 		/// write new data to log file, can be called by other class withour this object reference
