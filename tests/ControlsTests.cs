@@ -10,7 +10,7 @@ using Xunit;
 namespace EKF.Tests
 {
     /// <summary>
-    /// The shared controls of 002_Controls that no view of the program drives here.
+    /// The shared controls of Controls that no view of the program drives here.
     /// </summary>
     public class ControlsTests
     {
