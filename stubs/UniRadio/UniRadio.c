@@ -1,7 +1,7 @@
 /*
  * UniRadio.c - a stand-in, for this project's tests and runs under Mono, for the
  * vendor's radio library (UniRadio.dll) and the one radio attached over USB.
- * Written from the callers in 003_Global (FenleRoController.cs, FenleRo.cs, FenleRo.2.cs);
+ * Written from the callers in Global (FenleRoController.cs, FenleRo.cs, FenleRo.2.cs);
  * it is not the vendor's code.
  *
  * Settings of the stand-in radio (read with getenv at each use, so a test can

@@ -1,7 +1,7 @@
 /*
  * kvllib.c - a stand-in, for this project's tests and runs under Mono, for the
  * vendor's key-loader library (kvllib.dll) and the key memory of the radio it
- * talks to. Written from the callers in 003_Global (KVLAPI.cs, UniKVLAPI.cs,
+ * talks to. Written from the callers in Global (KVLAPI.cs, UniKVLAPI.cs,
  * KVLAPIController.cs); it is not the vendor's code.
  *
  * Settings (read with getenv at each use, so a test can change them at run time):
