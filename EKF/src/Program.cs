@@ -24,64 +24,58 @@ namespace EKF
         [STAThread]
         static void Main()
         {
-            try
+            Application.EnableVisualStyles();
+
+            // English is set before the environment and logging are created, so anything they
+            // show or log during setup uses English. It is replaced below once the configured
+            // language is known.
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
+
+            Global.Environment env = Global.Environment.Instance;
+
+            Log.Log.DefaultPath = Application.StartupPath;
+            Log.Log.AppTempDataPath = env.tempdataFolderPath;
+            Log.Log.AppVersion = ConfigurationManager.AppSettings["ProductName"].ToString();
+            Log.Log.initExceptionEnvironment();
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+
+            if (env.languageCode != LanguageCode.none)
             {
-                Application.EnableVisualStyles();
-
-                // English is set before the environment and logging are created, so anything they
-                // show or log during setup uses English. It is replaced below once the configured
-                // language is known.
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
-
-                Global.Environment env = Global.Environment.Instance;
-
-                Log.Log.DefaultPath = Application.StartupPath;
-                Log.Log.AppTempDataPath = Global.Environment.Instance.tempdataFolderPath;
-                Log.Log.AppVersion = ConfigurationManager.AppSettings["ProductName"].ToString();
-                Log.Log.initExceptionEnvironment();
-                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-                Application.ThreadException += Application_ThreadException;
-                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
-
-                if (Global.Environment.Instance.languageCode != LanguageCode.none)
-                {
-                    // Enum names use an underscore, but culture names need a hyphen, so zh_TW
-                    // becomes "zh-TW".
-                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(Global.Environment.Instance.languageCode.ToString().Replace("_", "-"));
-                }
-                else
-                {
-                    Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
-                }
-
-                if (MultipleStart())
-                {
-                    return;
-                }
-
-                init();
-
-                DialogResult result = MessageBox.Show(EKF.Properties.Resources.Program_Warning, EKF.Properties.Resources.Program_Notice);
-                int sysH;
-                int sysW;
-                // The window is at most 1280x768. On a smaller working area it shrinks to fit, so
-                // 1366x728 gives 1280x728.
-                sysH = SystemInformation.WorkingArea.Height >= 768 ? 768 : SystemInformation.WorkingArea.Height;
-                sysW = SystemInformation.WorkingArea.Width >= 1280 ? 1280 : SystemInformation.WorkingArea.Width;
-                RaldafenPC.BaseFormBusiness p_Instance = new RaldafenPC.BaseFormBusiness();
-                // The form is published through the static field before it runs, so other code can
-                // reach the single main window.
-                BaseFormBusiness.m_instance = p_Instance;
-
-                // If the form fails its own setup, the message loop never starts and Main returns.
-                if (p_Instance.initSuccess)
-                {
-                    p_Instance.Size = new System.Drawing.Size() { Height = sysH, Width = sysW };
-                    Application.Run(p_Instance);
-                }
+                // Enum names use an underscore, but culture names need a hyphen, so zh_TW
+                // becomes "zh-TW".
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(env.languageCode.ToString().Replace("_", "-"));
             }
-            finally
+            else
             {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+            }
+
+            if (MultipleStart())
+            {
+                return;
+            }
+
+            init();
+
+            MessageBox.Show(EKF.Properties.Resources.Program_Warning, EKF.Properties.Resources.Program_Notice);
+            int sysH;
+            int sysW;
+            // The window is at most 1280x768. On a smaller working area it shrinks to fit, so
+            // 1366x728 gives 1280x728.
+            sysH = SystemInformation.WorkingArea.Height >= 768 ? 768 : SystemInformation.WorkingArea.Height;
+            sysW = SystemInformation.WorkingArea.Width >= 1280 ? 1280 : SystemInformation.WorkingArea.Width;
+            BaseFormBusiness mainForm = new BaseFormBusiness();
+            // The form is published through the static field before it runs, so other code can
+            // reach the single main window.
+            BaseFormBusiness.m_instance = mainForm;
+
+            // If the form fails its own setup, the message loop never starts and Main returns.
+            if (mainForm.initSuccess)
+            {
+                mainForm.Size = new System.Drawing.Size() { Height = sysH, Width = sysW };
+                Application.Run(mainForm);
             }
 
             // Once the main window closes, finalizers are forced to run before the process ends.
