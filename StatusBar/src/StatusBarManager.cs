@@ -25,7 +25,7 @@ namespace StatusBar
             Global.Environment.Instance.LoginUserChanegEventHandler += Instance_LoginUserChanegEventHandler;
 
             // Shows the current user before any login change event fires.
-            readConnectDeviceCount();
+            showLoginUser();
             initConnectDevice();
         }
 
@@ -38,10 +38,10 @@ namespace StatusBar
                 this.BeginInvoke(new MethodInvoker(() => { Instance_LoginUserChanegEventHandler(); }));
                 return;
             }
-            readConnectDeviceCount();
+            showLoginUser();
         }
 
-        private void readConnectDeviceCount()
+        private void showLoginUser()
         {
             lbUsername.Text = Global.Environment.Instance.loginUserName;
             // No signed-in user (null or empty) hides both the title and the name labels.
