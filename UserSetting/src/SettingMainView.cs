@@ -83,7 +83,6 @@ namespace UserSetting
         private void OnStepBarClick(object sender, FunctionStepBar.StepBarOnClickArgs e)
         {
             string commandName = e.CmdName;
-            string description = e.Desc;
             // Pages are removed from the panel but not disposed. They stay in m_controlMap and are
             // reused on the next click of the same step.
             Controlpnl.Controls.Clear();

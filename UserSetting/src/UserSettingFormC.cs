@@ -174,7 +174,6 @@ namespace UserSetting
             {
                 DataGridViewRow row = dgvUserList.SelectedRows[0];
                 string tmpLoginUserId = row.Cells["LoginUserId"].Value.ToString();
-                string tmpLoginUserName = row.Cells["UserName"].Value.ToString();
                 // Only OK deletes. Any other answer leaves the database and the grid untouched.
                 if (VELLABEXMessageBox.Question(UserSetting.UserSetting_DeleteThisUser) == DialogResult.OK)
                 {
