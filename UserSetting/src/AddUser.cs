@@ -103,10 +103,10 @@ namespace UserSetting
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			string text = "";
-			if (!this.CheckDataValueVality(ref text))
+			string strMsg = "";
+			if (!this.CheckDataValueVality(ref strMsg))
 			{
-				VELLABEXMessageBox.PromptInfo(text, UserSetting.Error);
+				VELLABEXMessageBox.PromptInfo(strMsg, UserSetting.Error);
 			}
 			else
 			{

@@ -71,13 +71,13 @@ namespace UserSetting
         /// <summary>
         /// Initializes the gv.
         /// </summary>
-        /// <param name="pss">The PSS.</param>
-        public  void InitGv(DataTable pss)
+        /// <param name="users">The users to list.</param>
+        public  void InitGv(DataTable users)
         {
             // A null table leaves whatever the grid showed before.
-            if (pss != null)
+            if (users != null)
             {
-                dgvUserList.DataSource = pss;
+                dgvUserList.DataSource = users;
                 // Columns are looked up by Name, not DataPropertyName. "LoginPassword" is the
                 // column bound to LoginUserPW, so renaming a column breaks these lookups.
                 dgvUserList.Columns["LoginUserId"].Visible = false;
