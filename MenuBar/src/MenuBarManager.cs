@@ -115,9 +115,7 @@ namespace MenuBar
         private void floaty_Resize(object sender, EventArgs e)
         {
             Form floatingForm = (Form)sender;
-#pragma warning disable 618
             var controls = floatingForm.Controls.Find("panelMainInner", true);
-#pragma warning restore 618
             if (controls.Length > 0 && m_lastSelectedItem != null && m_lastSelectedItem.Tag != null)
             {
  
