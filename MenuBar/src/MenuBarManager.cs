@@ -681,8 +681,6 @@ namespace MenuBar
                     if (!File.Exists(strDLLPath))
                         return false;
 
-                    int plMenusWidth = m_plMenuList.Count * m_oneMenuW;
-
                     object[] paramArray = new object[2];
                     paramArray[0] = panelMainInner;
                     paramArray[1] = new Rectangle(new Point(0, 0), panelMainInner.Size);
@@ -772,7 +770,6 @@ namespace MenuBar
                         // The new column must be added before adjustFunctionPanel, because the
                         // function panel's width depends on the column count. The entry method is
                         // called last so that it receives panelMainInner at its final size.
-                        int plMenusWidth = m_plMenuList.Count * m_oneMenuW;
                         adjustFunctionPanel();
 
                         object[] paramArray = new object[2];
