@@ -128,7 +128,7 @@ namespace MenuBar
                     if (!m_pluginDictionary.ContainsKey(tagp.Name))
                         return;
                     object[] paramArray = new object[2];
-                    paramArray[0]=(Control)controls[0];
+                    paramArray[0]=controls[0];
                     paramArray[1]=new Rectangle(new Point(0,0),controls[0].Size);
                     Plugin plugin = m_pluginDictionary[tagp.Name];
                     try
@@ -210,15 +210,13 @@ namespace MenuBar
                     m_plMenuList[index].Location = new Point(curPlLocationX, s_upDownButtonHeight);
                     foreach (Control c in Controls.Find("UpButton" + m_plMenuList[index].TabIndex, false))
                     {
-                        Control b = c;
-                        b.Visible = true;
-                        b.Location = new Point(b.Location.X, 0);
+                        c.Visible = true;
+                        c.Location = new Point(c.Location.X, 0);
                     }
                     foreach (Control c in Controls.Find("DownButton" + m_plMenuList[index].TabIndex, false))
                     {
-                        Control b = c;
-                        b.Visible = true;
-                        b.Location = new Point(b.Location.X, Height - s_upDownButtonHeight);
+                        c.Visible = true;
+                        c.Location = new Point(c.Location.X, Height - s_upDownButtonHeight);
                     }
                 }
                 else
@@ -227,15 +225,13 @@ namespace MenuBar
                     m_plMenuList[index].Location = new Point(curPlLocationX, 0);
                     foreach (Control c in Controls.Find("UpButton" + m_plMenuList[index].TabIndex, false))
                     {
-                        Control b = c;
-                        b.Visible = false;
-                        b.Location = new Point(b.Location.X, 0);
+                        c.Visible = false;
+                        c.Location = new Point(c.Location.X, 0);
                     }
                     foreach (Control c in Controls.Find("DownButton" + m_plMenuList[index].TabIndex, false))
                     {
-                        Control b = c;
-                        b.Visible = false;
-                        b.Location = new Point(b.Location.X, Height - s_upDownButtonHeight);
+                        c.Visible = false;
+                        c.Location = new Point(c.Location.X, Height - s_upDownButtonHeight);
                     }
                 }
                 int curLocationY = 0;
@@ -452,9 +448,8 @@ namespace MenuBar
 
             foreach (var up in plTempList)
             {
-                var u = up;
-                Button b1 = m_upButtonList.Find(f => f.TabIndex == u.TabIndex);
-                Button b2 = m_downButtonList.Find(f => f.TabIndex == u.TabIndex);
+                Button b1 = m_upButtonList.Find(f => f.TabIndex == up.TabIndex);
+                Button b2 = m_downButtonList.Find(f => f.TabIndex == up.TabIndex);
                 m_upButtonList.Remove(b1);
                 m_downButtonList.Remove(b2);
                 Controls.Remove(b1);
