@@ -322,60 +322,60 @@ namespace MenuBar
             m_downButtonList.Add(downBtn);
 
             int curLocationY = 0;
-            int command = 0;
+            int btnIndex = 0;
             int offsetHeight = 0;
             foreach (StepItem item in itemList)
             {
-                MenuButton butName = new MenuButton();
-                butName.Visible = false;
+                MenuButton menuBtn = new MenuButton();
+                menuBtn.Visible = false;
                 // The name combines the column, a running counter and the entry method, so names
                 // are unique within a column. MenuBtn_Click relies on this to tell the clicked
                 // button apart from the others.
-                butName.Name = pl.Name + "_btn" + command + "_" + item.Entry.EntryFuncName;
-                butName.Tag = item;
+                menuBtn.Name = pl.Name + "_btn" + btnIndex + "_" + item.Entry.EntryFuncName;
+                menuBtn.Tag = item;
                 // Enabled and Visible come from the step definition. Visible is applied only after
                 // the button has been added to the panel.
-                butName.Enabled = item.Enabled;
-                setButtonSelected(butName, item.Selected);
+                menuBtn.Enabled = item.Enabled;
+                setButtonSelected(menuBtn, item.Selected);
                 if (item.Selected)
                 {
-                    this.m_defaultFunc = butName;
+                    this.m_defaultFunc = menuBtn;
                 }
 
-                butName.MenuText = item.Name;
-                butName.Font =new Font("Trebuchet", 12F, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(134)));
-                butName.Size = new Size(butName.Image.Width, butName.Image.Height);
-                butName.FlatStyle = FlatStyle.Flat;
-                butName.FlatAppearance.BorderSize = 0;
-                butName.BackColor = Color.Transparent;
+                menuBtn.MenuText = item.Name;
+                menuBtn.Font =new Font("Trebuchet", 12F, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(134)));
+                menuBtn.Size = new Size(menuBtn.Image.Width, menuBtn.Image.Height);
+                menuBtn.FlatStyle = FlatStyle.Flat;
+                menuBtn.FlatAppearance.BorderSize = 0;
+                menuBtn.BackColor = Color.Transparent;
 
-                butName.Location = new Point(0, curLocationY);
-                butName.Cursor = Cursors.Hand;
-                butName.FlatAppearance.MouseOverBackColor = Color.Transparent;
-                butName.FlatAppearance.MouseDownBackColor = Color.Transparent;
+                menuBtn.Location = new Point(0, curLocationY);
+                menuBtn.Cursor = Cursors.Hand;
+                menuBtn.FlatAppearance.MouseOverBackColor = Color.Transparent;
+                menuBtn.FlatAppearance.MouseDownBackColor = Color.Transparent;
 
                 // Special entries get no Click handler. They act on MouseDown and MouseUp instead,
                 // so the normal selection path never runs for them.
                 if (!item.IsSpecialMenuBtn)
                 {
-                    butName.Click -= MenuBtn_Click;
-                    butName.Click += MenuBtn_Click;
+                    menuBtn.Click -= MenuBtn_Click;
+                    menuBtn.Click += MenuBtn_Click;
                 }
                 else//Menu Top button which need to special   handled 
                 {
-                    butName.MouseDown -= SpecialMenuBtn_MouseDown;
-                    butName.MouseDown += SpecialMenuBtn_MouseDown;
-                    butName.MouseUp -= SpecialMenuBtn_MouseUp;
-                    butName.MouseUp += SpecialMenuBtn_MouseUp;
+                    menuBtn.MouseDown -= SpecialMenuBtn_MouseDown;
+                    menuBtn.MouseDown += SpecialMenuBtn_MouseDown;
+                    menuBtn.MouseUp -= SpecialMenuBtn_MouseUp;
+                    menuBtn.MouseUp += SpecialMenuBtn_MouseUp;
                 }
                 // The row pitch is the image height plus 5 px. Only the last button's value is
                 // stored for the column, so every button in a column is treated as having the same
                 // height.
-                offsetHeight = butName.Image.Height + 5; 
+                offsetHeight = menuBtn.Image.Height + 5; 
                 curLocationY += offsetHeight;
-                command++;
-                pl.Controls.Add(butName);
-                butName.Visible = item.Visible;
+                btnIndex++;
+                pl.Controls.Add(menuBtn);
+                menuBtn.Visible = item.Visible;
             }
 
             m_itemOffSetHeight.Add(offsetHeight);
@@ -532,14 +532,14 @@ namespace MenuBar
 
         private void MenuBtn_Click(object sender, EventArgs e)
         {
-            MenuButton butName = sender as MenuButton;
+            MenuButton menuBtn = sender as MenuButton;
 
-            foreach (Control ctl in butName.Parent.Controls)
+            foreach (Control ctl in menuBtn.Parent.Controls)
             {
                 if (ctl.GetType().Name == "MenuButton")
                 {
                     MenuButton curButton = ctl as MenuButton;
-                    if (curButton.Name != butName.Name)
+                    if (curButton.Name != menuBtn.Name)
                     {
                         setButtonSelected(curButton, false);
                     }
@@ -549,8 +549,8 @@ namespace MenuBar
             // The clicked button is selected after the others are cleared. setButtonSelected
             // always writes m_lastSelectedItem, so this order leaves it pointing at the clicked
             // button.
-            setButtonSelected(butName, true);
-            bool ret = runEntryFunction(butName);
+            setButtonSelected(menuBtn, true);
+            bool ret = runEntryFunction(menuBtn);
             // On failure the columns to the right are already gone, so the function panel is
             // widened over the freed space.
             if (!ret)
@@ -567,15 +567,15 @@ namespace MenuBar
             Console.Write("\r\n>>>>>>>> SpecialMenuBtn_MouseDown >>>>>>\r\n");
             if (sender != null)
             {
-                MenuButton butName = sender as MenuButton;
-                StepItem stepItem = butName.Tag as StepItem;
+                MenuButton menuBtn = sender as MenuButton;
+                StepItem stepItem = menuBtn.Tag as StepItem;
 
-                foreach (Control ctl in butName.Parent.Controls)
+                foreach (Control ctl in menuBtn.Parent.Controls)
                 {
                     if (ctl.GetType().Name == "MenuButton")
                     {
                         MenuButton curButton = ctl as MenuButton;
-                        if (curButton.Name != butName.Name)
+                        if (curButton.Name != menuBtn.Name)
                         {
                             setButtonSelected(curButton, false);
                         }
@@ -584,8 +584,8 @@ namespace MenuBar
 
                 // MouseDown shows the pressed look. MouseUp restores the normal image before it
                 // runs the handler.
-                butName.Image = Resources.ResourceManager.GetObject(stepItem.HighlightImage) as Bitmap;
-                butName.ForeColor = SystemColors.HighlightText;
+                menuBtn.Image = Resources.ResourceManager.GetObject(stepItem.HighlightImage) as Bitmap;
+                menuBtn.ForeColor = SystemColors.HighlightText;
             }
         }
 
