@@ -37,7 +37,7 @@ namespace MenuBar
         {
             public object m_object;
             public MethodInfo m_getFunctionMenu;
-            public MethodInfo m_entryFuncName;
+            public MethodInfo m_entryFunc;
             public MethodInfo m_resizeControl;
         }
 
@@ -747,7 +747,7 @@ namespace MenuBar
                             plugin = new Plugin();
                             plugin.m_object = Activator.CreateInstance(t);
                             plugin.m_getFunctionMenu = t.GetMethod("getFunctionMenu");
-                            plugin.m_entryFuncName = t.GetMethod(tag.Entry.EntryFuncName);
+                            plugin.m_entryFunc = t.GetMethod(tag.Entry.EntryFuncName);
                             plugin.m_resizeControl = t.GetMethod("resizeControl");
 
                         }
@@ -770,7 +770,7 @@ namespace MenuBar
                         object[] paramArray = new object[2];
                         paramArray[0] = panelMainInner;
                         paramArray[1] = new Rectangle(new Point(0, 0), panelMainInner.Size);
-                        plugin.m_entryFuncName.Invoke(plugin.m_object, paramArray);
+                        plugin.m_entryFunc.Invoke(plugin.m_object, paramArray);
 
                         // The plugin is cached only after its entry method has returned, so a
                         // plugin that throws is created again on the next click. The key is the
