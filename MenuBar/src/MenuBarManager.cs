@@ -446,17 +446,17 @@ namespace MenuBar
                 Controls.Remove(p);
             }
 
-            foreach (var up in plTempList)
+            foreach (var pl in plTempList)
             {
-                Button b1 = m_upButtonList.Find(f => f.TabIndex == up.TabIndex);
-                Button b2 = m_downButtonList.Find(f => f.TabIndex == up.TabIndex);
-                m_upButtonList.Remove(b1);
-                m_downButtonList.Remove(b2);
-                Controls.Remove(b1);
-                Controls.Remove(b2);
-                b1.Dispose();
-                b2.Dispose();
-                up.Dispose();
+                Button upBtn = m_upButtonList.Find(f => f.TabIndex == pl.TabIndex);
+                Button downBtn = m_downButtonList.Find(f => f.TabIndex == pl.TabIndex);
+                m_upButtonList.Remove(upBtn);
+                m_downButtonList.Remove(downBtn);
+                Controls.Remove(upBtn);
+                Controls.Remove(downBtn);
+                upBtn.Dispose();
+                downBtn.Dispose();
+                pl.Dispose();
             }
 
             // The per-column lists are indexed by TabIndex - 1, so they drop the removed columns too.
