@@ -119,18 +119,18 @@ namespace MenuBar
             if (controls.Length > 0 && m_lastSelectedItem != null && m_lastSelectedItem.Tag != null)
             {
  
-                StepItem tagp = m_lastSelectedItem.Tag as StepItem;
-                if (tagp != null && tagp.Entry != null)
+                StepItem tag = m_lastSelectedItem.Tag as StepItem;
+                if (tag != null && tag.Entry != null)
                 {
-                    string strDLLPath = System.Environment.CurrentDirectory + Path.DirectorySeparatorChar + tagp.Entry.DLLPath;
+                    string strDLLPath = System.Environment.CurrentDirectory + Path.DirectorySeparatorChar + tag.Entry.DLLPath;
                     if (!File.Exists(strDLLPath))
                         return;
-                    if (!m_pluginDictionary.ContainsKey(tagp.Name))
+                    if (!m_pluginDictionary.ContainsKey(tag.Name))
                         return;
                     object[] paramArray = new object[2];
                     paramArray[0]=controls[0];
                     paramArray[1]=new Rectangle(new Point(0,0),controls[0].Size);
-                    Plugin plugin = m_pluginDictionary[tagp.Name];
+                    Plugin plugin = m_pluginDictionary[tag.Name];
                     try
                     {
                         plugin.m_resizeControl.Invoke(plugin.m_object, paramArray);
@@ -637,10 +637,10 @@ namespace MenuBar
 
                     Assembly asm = Assembly.LoadFile(strDLLPath);
                     Type t = asm.GetType(tag.Entry.ClassName);
-                    object curObj1 = Activator.CreateInstance(t);
+                    object curObj = Activator.CreateInstance(t);
                     if (t.BaseType.Name == "Form")//判断是否是窗口启动项目
                     {
-                        using (Form form = (Form)curObj1)
+                        using (Form form = (Form)curObj)
                         {
                             form.ShowDialog();
                         }
