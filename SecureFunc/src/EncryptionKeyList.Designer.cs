@@ -175,7 +175,7 @@ using global::Global;
             this.dgvKeyList.SetLocation = true;
             this.dgvKeyList.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKeyList_CellClick);
             this.dgvKeyList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKeyList_CellDoubleClick);
-            this.dgvKeyList.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvKeyInGroupList_CellMouseDown);
+            this.dgvKeyList.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvKeyList_CellMouseDown);
 
 
             

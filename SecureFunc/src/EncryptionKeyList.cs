@@ -557,7 +557,7 @@ namespace SecureFunc
             btnDeleteKey_Click(null, null);
         }
 
-        private void dgvKeyInGroupList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvKeyList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex != -1 && e.ColumnIndex != -1)
             {

@@ -230,7 +230,7 @@ namespace SecureFunc
             return true;
         }
 
-        void RadioNeedPassword_CheckedChanged(object sender, EventArgs e)
+        void cbxNeedPassword_CheckedChanged(object sender, EventArgs e)
         {
             // Turning protection off also clears all four boxes, so text typed earlier can never
             // reach the save call in plaintext mode.
@@ -462,7 +462,7 @@ namespace SecureFunc
             resources.ApplyResources(this.cbxNeedPassword, "cbxNeedPassword");
             this.cbxNeedPassword.Name = "cbxNeedPassword";
             this.cbxNeedPassword.UseVisualStyleBackColor = true;
-            this.cbxNeedPassword.CheckedChanged += new System.EventHandler(this.RadioNeedPassword_CheckedChanged);
+            this.cbxNeedPassword.CheckedChanged += new System.EventHandler(this.cbxNeedPassword_CheckedChanged);
             // 
             // SaveEKF
             // 
