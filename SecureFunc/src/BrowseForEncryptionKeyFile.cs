@@ -12,19 +12,19 @@ namespace SecureFunc
         /// One key management view serves every file loaded here. Its close event brings this
         /// browse view back.
         /// </summary>
-        KeyManagementControl m_mainForm = new KeyManagementControl();
+        KeyManagementControl m_keyView = new KeyManagementControl();
         /// <summary>
         /// True while this browse view is shown. When false, initControl, resizeControl and
-        /// saveData pass the work to m_mainForm.
+        /// saveData pass the work to m_keyView.
         /// </summary>
         bool m_isTopUI = true;
         public BrowseForEncryptionKeyFile()
         {
             InitializeComponent();
-            m_mainForm.closeEKFEventHandler += new KeyManagementControl.closeEKFEvent(m_mainForm_closeEKFEventHandler);
+            m_keyView.closeEKFEventHandler += new KeyManagementControl.closeEKFEvent(m_keyView_closeEKFEventHandler);
         }
 
-        void m_mainForm_closeEKFEventHandler()
+        void m_keyView_closeEKFEventHandler()
         {
             // This must be reset before initControl runs, or initControl would hand the layout
             // back to the key view that just closed.
@@ -78,11 +78,11 @@ namespace SecureFunc
                     }
                     else
                     {
-                        m_mainForm.initFileParam(param.filePath, isAdmin);
+                        m_keyView.initFileParam(param.filePath, isAdmin);
                         // The file is deleted right after its path is handed to initFileParam.
                         // Anything that needs the file later will find it gone.
                         System.IO.File.Delete(param.filePath);
-                        m_mainForm.initControl(this.Parent, this.Parent.ClientRectangle);
+                        m_keyView.initControl(this.Parent, this.Parent.ClientRectangle);
                         // This is set last, so later layout and save calls go to the key view.
                         m_isTopUI = false;
                     }
@@ -104,9 +104,9 @@ namespace SecureFunc
                 }
                 else
                 {
-                    m_mainForm.initFileParam(param.filePath, true);
+                    m_keyView.initFileParam(param.filePath, true);
                     System.IO.File.Delete(param.filePath);
-                    m_mainForm.initControl(this.Parent, this.Parent.ClientRectangle);
+                    m_keyView.initControl(this.Parent, this.Parent.ClientRectangle);
                     m_isTopUI = false;
                 }
             }
@@ -120,8 +120,8 @@ namespace SecureFunc
         {
             try
             {
-                System.IO.DirectoryInfo imageInfo = new System.IO.DirectoryInfo(folderPath);
-                System.IO.FileSystemInfo[] files = imageInfo.GetFileSystemInfos();
+                System.IO.DirectoryInfo folderInfo = new System.IO.DirectoryInfo(folderPath);
+                System.IO.FileSystemInfo[] files = folderInfo.GetFileSystemInfos();
 
                 foreach (System.IO.FileSystemInfo info in files)
                 {
@@ -156,8 +156,8 @@ namespace SecureFunc
             if (!m_isTopUI)
             {
                 // initStep runs here only, not in resizeControl.
-                m_mainForm.initStep();
-                return m_mainForm.resizeControl(parent,rect);
+                m_keyView.initStep();
+                return m_keyView.resizeControl(parent,rect);
             }
             else
             {
@@ -179,7 +179,7 @@ namespace SecureFunc
             this.BringToFront();
             if (!m_isTopUI)
             {
-                return m_mainForm.resizeControl(parent, rect);
+                return m_keyView.resizeControl(parent, rect);
             }
             else
             {
@@ -197,7 +197,7 @@ namespace SecureFunc
         {
             if (!m_isTopUI)
             {
-                m_mainForm.saveData();
+                m_keyView.saveData();
             }
         }
     }
