@@ -141,13 +141,13 @@ namespace SecureFunc
         {
             if (dgvKeyInGroupList != null && dgvKeyInGroupList.Rows.Count > 0)
             {
-                string ss = string.Empty;
+                string checkText = string.Empty;
                 foreach (DataGridViewRow dr in dgvKeyInGroupList.Rows)
                 {
                     // A null check cell would throw here; every row gets a bool when the table is
                     // built.
-                    ss = dr.Cells["chkSelect"].Value.ToString().ToLower();
-                    if (ss == "true")
+                    checkText = dr.Cells["chkSelect"].Value.ToString().ToLower();
+                    if (checkText == "true")
                         dr.DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                 }
             }
@@ -160,15 +160,15 @@ namespace SecureFunc
             kvlKeyTypeDic[1] = "KEK";
             DataTable tabDataAllKeySetting = SecurityDataController.Instance.m_tabDataAllKeySetting;
             //密钥分组
-            DataTable m_tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey;
+            DataTable tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey;
             // GroupID goes straight into the DataTable filter string, so it must not contain a
             // single quote.
-            DataRow[] edDataArr = m_tabDataGroupAndKey.Select(string.Format("GroupUuid='{0}'", GroupID));
+            DataRow[] groupKeyRows = tabDataGroupAndKey.Select(string.Format("GroupUuid='{0}'", GroupID));
             List<string> hasAddedKeyGuidList = new List<string>();
 
-            if (edDataArr.Count() > 0)
+            if (groupKeyRows.Count() > 0)
             {
-                foreach (var item in edDataArr)
+                foreach (var item in groupKeyRows)
                 {
                     hasAddedKeyGuidList.Add(item["KeyUuid"].ToString());
                 }
@@ -310,19 +310,19 @@ namespace SecureFunc
         private void BtnSave_Click(object sender, EventArgs e)
         {
 
-            DataTable m_tabDataGroupAndKey = new DataTable() ;
+            DataTable tabDataGroupAndKey = new DataTable() ;
             // The edit is made on a copy and swapped in whole at the end, so the shared table is
             // never left half updated.
-            m_tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey.Copy();
-            DataRow[] edDataArr = m_tabDataGroupAndKey.Select(string.Format("GroupUuid='{0}'", GroupID));
-            if (edDataArr.Count() > 0)
+            tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey.Copy();
+            DataRow[] groupKeyRows = tabDataGroupAndKey.Select(string.Format("GroupUuid='{0}'", GroupID));
+            if (groupKeyRows.Count() > 0)
             {
-                foreach (var item in edDataArr)
+                foreach (var item in groupKeyRows)
                 {
                     // The group's old links are dropped first and then rebuilt from the checked
                     // rows. This replaces the membership rather than merging it, and avoids
                     // duplicate pairs.
-                    m_tabDataGroupAndKey.Rows.Remove(item);
+                    tabDataGroupAndKey.Rows.Remove(item);
                 }
             }
             DataTable dt = this.dgvKeyInGroupList.DataSource as DataTable;
@@ -333,14 +333,14 @@ namespace SecureFunc
                 {
                     if ((Boolean)row["chkSelect"])
                     {
-                        dr = m_tabDataGroupAndKey.NewRow();
+                        dr = tabDataGroupAndKey.NewRow();
                         dr["GroupUuid"] = GroupID;
                         dr["KeyUuid"] = row["Uuid"].ToString();
-                        m_tabDataGroupAndKey.Rows.Add(dr);
+                        tabDataGroupAndKey.Rows.Add(dr);
                     }
                 }
             }
-            SecurityDataController.Instance.m_tabDataGroupAndKey = m_tabDataGroupAndKey;
+            SecurityDataController.Instance.m_tabDataGroupAndKey = tabDataGroupAndKey;
 
             string num = labSelectedNum.Text;
             // The group list gets the count as the label's text, so updateText must have run after
