@@ -247,10 +247,10 @@ namespace SecureFunc
                         c = c.Parent;
                         p = new Point(p.X + c.Location.X, p.Y + c.Location.Y);
                     }
-                    Point po = new Point(p.X + centerParent.Size.Width / 2, p.Y + centerParent.Size.Height / 2);
+                    Point center = new Point(p.X + centerParent.Size.Width / 2, p.Y + centerParent.Size.Height / 2);
                     // Offsets by half the dialog size so the dialog's center sits on the control's
                     // center.
-                    Location = new Point(po.X - Size.Width / 2, po.Y - Size.Height / 2);
+                    Location = new Point(center.X - Size.Width / 2, center.Y - Size.Height / 2);
                 }
             }
         }
@@ -309,14 +309,14 @@ namespace SecureFunc
             #region CKRID值为动态修改
             // The value is read before Minimum and Maximum change, because narrowing the range can
             // clamp the value and the old value decides whether a new CKRID is generated.
-            decimal currentStation = newPPSCKRID.Value;
+            decimal oldCKRID = newPPSCKRID.Value;
             if (cboKeyType.SelectedIndex == 0)                           
             {
                 newPPSCKRID.Maximum = 4095;
                 newPPSCKRID.Minimum = 0;
                 // Range 0 to 4095 for the first key type. A new CKRID is fetched only when the old
                 // value is above 4095.
-                if (currentStation > newPPSCKRID.Maximum) generateCKRID();
+                if (oldCKRID > newPPSCKRID.Maximum) generateCKRID();
             }
             else if (cboKeyType.SelectedIndex == 1)
             {
@@ -324,7 +324,7 @@ namespace SecureFunc
                 newPPSCKRID.Minimum = 61440;
                 // Range 61440 to 65535 for the second key type. A new CKRID is fetched only when
                 // the old value is below 61440.
-                if (currentStation < newPPSCKRID.Minimum) generateCKRID();
+                if (oldCKRID < newPPSCKRID.Minimum) generateCKRID();
             }
             #endregion
         }
