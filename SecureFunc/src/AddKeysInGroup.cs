@@ -310,10 +310,9 @@ namespace SecureFunc
         private void BtnSave_Click(object sender, EventArgs e)
         {
 
-            DataTable tabDataGroupAndKey = new DataTable() ;
             // The edit is made on a copy and swapped in whole at the end, so the shared table is
             // never left half updated.
-            tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey.Copy();
+            DataTable tabDataGroupAndKey = SecurityDataController.Instance.m_tabDataGroupAndKey.Copy();
             DataRow[] groupKeyRows = tabDataGroupAndKey.Select(string.Format("GroupUuid='{0}'", GroupID));
             if (groupKeyRows.Count() > 0)
             {
@@ -342,10 +341,9 @@ namespace SecureFunc
             }
             SecurityDataController.Instance.m_tabDataGroupAndKey = tabDataGroupAndKey;
 
-            string num = labSelectedNum.Text;
             // The group list gets the count as the label's text, so updateText must have run after
             // the last change.
-            this.m_keyGroupList.editGroup(num);
+            this.m_keyGroupList.editGroup(labSelectedNum.Text);
 
             this.Close();
         }

@@ -108,7 +108,7 @@ namespace SecureFunc
             }
             else
             {
-                imageButton1.BackgroundImage = Properties.Resources.closeeye_small_2; ; 
+                imageButton1.BackgroundImage = Properties.Resources.closeeye_small_2;
                 tbxPassword.PasswordChar = '*';
             }
         }

@@ -344,7 +344,7 @@ namespace SecureFunc
         /// </summary>
         private string GetCorrectKeyID(string KeyID, Dictionary<int, int> mapKeyID)
         {
-            int Id = Convert.ToInt32(KeyID.ToString());
+            int Id = Convert.ToInt32(KeyID);
             while (mapKeyID.Keys.Contains(Id))
             {
                 Id++;

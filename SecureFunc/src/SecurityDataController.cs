@@ -60,7 +60,7 @@ namespace SecureFunc
                 m_tabDataAllKeySetting = new DataTable();
                 m_tabDataGroupSetting = new DataTable();
                 m_tabDataGroupAndKey = new DataTable();
-                List<DataTable> tablelist = new List<DataTable>();
+                List<DataTable> tablelist;
                 Global.CsvFileConverter.readTxtFile(path, out tablelist);
                 GetDataTable(tablelist);
                 nameTable(m_tabDataGroupSetting, "tabGroup", "Uuid", "GroupName");

@@ -37,11 +37,11 @@ namespace SecureFunc
 
             //获取CKRID进制
             labCKRID.Text = string.Format(SecureFunc.Properties.Resources.frmAddEncryptionKey_CKRID, (SecurityDataController.Instance.ckrIDFormat == 10) ? "DEC" : "HEX");
-            newPPSCKRID.Hexadecimal = (SecurityDataController.Instance.ckrIDFormat == 16) ? true : false;
+            newPPSCKRID.Hexadecimal = SecurityDataController.Instance.ckrIDFormat == 16;
 
             //获取KeyID进制
             labKeyID.Text = string.Format(SecureFunc.Properties.Resources.frmAddEncryptionKey_KeyID, (SecurityDataController.Instance.keyIDFormat == 10) ? "DEC" : "HEX");
-            newVELLABEXKeyID.Hexadecimal = (SecurityDataController.Instance.keyIDFormat == 16) ? true : false;
+            newVELLABEXKeyID.Hexadecimal = SecurityDataController.Instance.keyIDFormat == 16;
             // The counter label is filled here because the TextChanged handler only updates it
             // after the text changes.
             GetCurrentNum();
