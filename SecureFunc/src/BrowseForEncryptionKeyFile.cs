@@ -51,7 +51,7 @@ namespace SecureFunc
         private void LoadFile()
         {
             byte[] bytes = System.IO.File.ReadAllBytes(tbxPath.Text);
-            // The temp folder is emptied before the file is read. A failure here is rethrown, and
+            // The temp folder is emptied before the file is read. A failure here propagates, and
             // no error box is shown.
             deleteFilesInFolder(Global.Environment.Instance.tempdataFolderPath);
             string errmsg = "";
@@ -118,26 +118,15 @@ namespace SecureFunc
         /// </summary>
         private void deleteFilesInFolder(string folderPath)
         {
-            try
-            {
-                System.IO.DirectoryInfo folderInfo = new System.IO.DirectoryInfo(folderPath);
-                System.IO.FileSystemInfo[] files = folderInfo.GetFileSystemInfos();
+            System.IO.DirectoryInfo folderInfo = new System.IO.DirectoryInfo(folderPath);
+            System.IO.FileSystemInfo[] files = folderInfo.GetFileSystemInfos();
 
-                foreach (System.IO.FileSystemInfo info in files)
-                {
-                    if (info is System.IO.DirectoryInfo)                   
-                    {
-                        
-                    }
-                    else
-                    {
-                        System.IO.File.Delete(info.FullName);
-                    }
-                }
-            }
-            catch (Exception)
+            foreach (System.IO.FileSystemInfo info in files)
             {
-                throw;
+                if (!(info is System.IO.DirectoryInfo))
+                {
+                    System.IO.File.Delete(info.FullName);
+                }
             }
         }
 
