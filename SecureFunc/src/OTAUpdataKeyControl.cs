@@ -20,7 +20,7 @@ namespace SecureFunc
             : base()
         {
             InitializeComponent();
-            ((DataGridView)this.dgvAllKeys).AutoGenerateColumns = false;
+            this.dgvAllKeys.AutoGenerateColumns = false;
             // Columns added to this list can be sorted by the grid's own sort logic, even though
             // each column is set to NotSortable in the designer.
             this.dgvAllKeys.SortColumnIndexList.Add(this.ColKeyName.Index);
@@ -102,7 +102,7 @@ namespace SecureFunc
 
            
             
-            ((DataGridView)this.dgvAllKeys).DataSource = tabShow;
+            this.dgvAllKeys.DataSource = tabShow;
             this.updateText();
         }
 
@@ -160,7 +160,7 @@ namespace SecureFunc
         {
             // MultiSelect is off, so at most one row is sent per click.
             if (dgvAllKeys.SelectedRows == null || dgvAllKeys.SelectedRows.Count <= 0) return;
-            DataRow r = (((DataGridView)this.dgvAllKeys).DataSource as DataTable).Rows[this.dgvAllKeys.SelectedRows[0].Index];
+            DataRow r = (this.dgvAllKeys.DataSource as DataTable).Rows[this.dgvAllKeys.SelectedRows[0].Index];
             this.StartSendDataCall(r);
         }
 
@@ -186,7 +186,7 @@ namespace SecureFunc
                 if (this.m_r != null)
                 {
                     this.m_r["Status"] = Properties.Resources.P_Fail;
-                    (((DataGridView)this.dgvAllKeys).DataSource as DataTable).AcceptChanges();
+                    (this.dgvAllKeys.DataSource as DataTable).AcceptChanges();
                     this.updatelog(this.m_r);
                 }
             }
@@ -296,7 +296,7 @@ namespace SecureFunc
                     if (this.m_r != null) this.m_r["Status"] = Properties.Resources.P_Fail;
                 }
                 updatelog(this.m_r);
-                (((DataGridView)this.dgvAllKeys).DataSource as DataTable).AcceptChanges();
+                (this.dgvAllKeys.DataSource as DataTable).AcceptChanges();
                 // Stopping the timer here keeps a late timeout from turning a finished request
                 // into Fail.
                 this.m_timer.Stop();

@@ -584,7 +584,7 @@ namespace SecureFunc
                         return;
 
                     Point p = dgvGroupList.PointToClient(Control.MousePosition);
-                    this.contextMenuStrip1.Show((Control)dgvGroupList, p);
+                    this.contextMenuStrip1.Show(dgvGroupList, p);
                 }
             }
         }

@@ -106,11 +106,11 @@ using Global;
                     // CKRID is stored as a number and shown in the base set by ckrIDFormat. For
                     // example, 26 in base 16 shows as "1A". Convert.ToString only accepts bases 2,
                     // 8, 10 and 16.
-                    dr["CKRID"] = Convert.ToString(Convert.ToInt32(drAllKey["CKRID"]), (int)SecurityDataController.Instance.ckrIDFormat).ToUpper();
+                    dr["CKRID"] = Convert.ToString(Convert.ToInt32(drAllKey["CKRID"]), SecurityDataController.Instance.ckrIDFormat).ToUpper();
                     // The displayed KeyID uses keyIDFormat, which may differ from the hex form in
                     // storage. startProgram and the status handler parse it back with the same
                     // format, so all three places must stay in step.
-                    dr["KeyID"] = Convert.ToString(intKeyId, (int)SecurityDataController.Instance.keyIDFormat).ToUpper();
+                    dr["KeyID"] = Convert.ToString(intKeyId, SecurityDataController.Instance.keyIDFormat).ToUpper();
                     dr["KeyValue"] = drAllKey["KeyValue"].ToString();
                     dr["KeyValueShow"] = EncryptionKeyList.formatKeyValueShow(drAllKey["KeyValue"].ToString());
                     dr["KeyIDValue"] = intKeyId.ToString();
@@ -259,8 +259,8 @@ using Global;
                     // The CKRID and KeyID cells hold display text in the configured base. They are
                     // parsed back with the same bases that bindDataSource used, so the task
                     // receives the numeric values.
-                    drTask["CKRID"] = Convert.ToInt32(dr["CKRID"].ToString(), (int)SecurityDataController.Instance.ckrIDFormat);
-                    drTask["KeyID"] = Convert.ToInt32(dr["KeyID"].ToString(), (int)SecurityDataController.Instance.keyIDFormat);
+                    drTask["CKRID"] = Convert.ToInt32(dr["CKRID"].ToString(), SecurityDataController.Instance.ckrIDFormat);
+                    drTask["KeyID"] = Convert.ToInt32(dr["KeyID"].ToString(), SecurityDataController.Instance.keyIDFormat);
                     drTask["KeyValue"] = dr["KeyValue"];
                     drTask["Status"] = "";
                 }
@@ -401,8 +401,8 @@ using Global;
                                 // The log records CKRID and KeyID in decimal, whatever base the
                                 // grid shows. For example, a display of "1A" in base 16 is logged
                                 // as 26.
-                                string strCkrID = Convert.ToInt32(drs[0]["CKRID"].ToString(), (int)SecurityDataController.Instance.ckrIDFormat).ToString();
-                                string strKeyID = Convert.ToInt32(drs[0]["KeyID"].ToString(), (int)SecurityDataController.Instance.keyIDFormat).ToString();
+                                string strCkrID = Convert.ToInt32(drs[0]["CKRID"].ToString(), SecurityDataController.Instance.ckrIDFormat).ToString();
+                                string strKeyID = Convert.ToInt32(drs[0]["KeyID"].ToString(), SecurityDataController.Instance.keyIDFormat).ToString();
                                 string strMSN = FenleRoController.Instance().DeviceInfo.msn;
                                 if (m_isProgram)
                                 {
