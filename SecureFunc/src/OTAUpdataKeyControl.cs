@@ -210,7 +210,6 @@ namespace SecureFunc
             // Both the display text "TEK" and the raw code "0" select the TEK keyset. Anything
             // else goes to the KEK keyset.
             byte keyset = r["KeyType"].ToString() == "TEK" || r["KeyType"].ToString() == "0" ? KVLAPIController.TEKKeysetID : KVLAPIController.KEKKeysetID;
-            string alg = r["Algorithm"].ToString();
             // This parses the CKRID with the same base used to format it in bindDataSource. The
             // ushort cast keeps only the low 16 bits.
             ushort ckrid = (ushort)Convert.ToInt32(r["CKRID"].ToString(), SecurityDataController.Instance.ckrIDFormat);

@@ -219,8 +219,7 @@ namespace SecureFunc
 
                     foreach (DataRow keyRow in keys)
                     {
-                        DataRow actualKeyRow = keyRow;
-                        string keyGuid = actualKeyRow["KeyUuid"].ToString();
+                        string keyGuid = keyRow["KeyUuid"].ToString();
 
                         DataRow[] keyRows = SecurityDataController.Instance.m_tabDataAllKeySetting
                             .Select(String.Format("Uuid='{0}'", keyGuid));
@@ -295,8 +294,7 @@ namespace SecureFunc
             //设置UI界面初始状态
             foreach (DataRow groupRow in dt.Rows)
             {
-                DataRow actualKeyRow = groupRow;
-                actualKeyRow["Status"] = "";
+                groupRow["Status"] = "";
             }
 
             //注册事件 

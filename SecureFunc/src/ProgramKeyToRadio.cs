@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ProgramController = SecureFunc.ProgramController;
 using Controls;
 using Global;
 
