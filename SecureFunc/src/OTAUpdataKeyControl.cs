@@ -236,7 +236,7 @@ namespace SecureFunc
             this.m_reqId = ProgramController.Instance.sendDataCall(tkey);
             // -2 means no device is connected, as the message shows. The timer is not started, and
             // m_reqId stays -2, which does not block the next send.
-            if (m_reqId == -2)
+            if (m_reqId == (int)Global.FenleRo.UniErrorCode.UniErr_NoConnection)
             {
                 r["Status"] = Properties.Resources.P_Fail;
                 MessageBox.Show(Properties.Resources.P_NoDeviceConnected);

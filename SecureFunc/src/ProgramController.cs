@@ -85,7 +85,7 @@ namespace SecureFunc
             // Returns -2 without sending when the board is not connected; otherwise returns the
             // request id from the API.
             if (Global.FenleRoController.Instance().ConnectStatus != Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected)
-                return -2;
+                return (int)Global.FenleRo.UniErrorCode.UniErr_NoConnection;
             m_sendDataReqId = Global.FenleRoController.Instance().sendChangeEncrytionKey(key);
             return m_sendDataReqId;
         }
@@ -157,15 +157,15 @@ namespace SecureFunc
                             if (dr["Command"].ToString() == "program")
                             {
                                 Log.Log.debug(" SLN[{0}],Status[{1}]", resp.rekeyAck[i].SLN, resp.rekeyAck[i].Status);
-                                if (resp.rekeyAck[i].Status == 0)
+                                if (resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_CommandWasPerformed)
                                 {
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_Success;
                                 }
-                                else if (resp.rekeyAck[i].Status == 5)
+                                else if (resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_OutOfMemory)
                                 {
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_FullMemory;
                                 }
-                                else if (resp.rekeyAck[i].Status == 0x7F)
+                                else if (resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_NextTime)
                                 {
                                     // 0x7F leaves the key at Start instead of failing it, so the
                                     // UI sees it as still pending while it is queued again at the
@@ -182,11 +182,11 @@ namespace SecureFunc
                             {
                                 // For deletes a status of 2 counts as success as well as 0, while
                                 // for programming only 0 does.
-                                if (resp.rekeyAck[i].Status == 0 || resp.rekeyAck[i].Status == 2)
+                                if (resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_CommandWasPerformed || resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_ItemDoesNotExit)
                                 {
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_Success;
                                 }
-                                else if (resp.rekeyAck[i].Status == 0x7F)
+                                else if (resp.rekeyAck[i].Status == (byte)UniKVLDetailErrorCode.UniKVLDetailErrorCode_NextTime)
                                 {
                                     keyProgramStatus.programResult = ProgramTaskStatus.ProgramTaskStatus_Start;
                                     m_tab.Rows.Add(dr.ItemArray);
