@@ -15,7 +15,7 @@ namespace SecureFunc
         public System.Timers.Timer m_timer = null;
         public TKeyStruct m_TKeyStruct = new TKeyStruct();
         public int m_reqId = -1;
-        public DataRow m_r = null;
+        public DataRow m_sendingRow = null;
         public OTAUpdataKeyControl()
             : base()
         {
@@ -183,11 +183,11 @@ namespace SecureFunc
                 // timeout still overwrites Status.
                 this.m_timer.Stop();
                 this.m_reqId = -1;
-                if (this.m_r != null)
+                if (this.m_sendingRow != null)
                 {
-                    this.m_r["Status"] = Properties.Resources.P_Fail;
+                    this.m_sendingRow["Status"] = Properties.Resources.P_Fail;
                     (this.dgvAllKeys.DataSource as DataTable).AcceptChanges();
-                    this.updatelog(this.m_r);
+                    this.updatelog(this.m_sendingRow);
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace SecureFunc
                 MessageBox.Show(Properties.Resources.P_Loading);
                 return;
             }
-            m_r = r;
+            m_sendingRow = r;
             // Both the display text "TEK" and the raw code "0" select the TEK keyset. Anything
             // else goes to the KEK keyset.
             byte keyset = r["KeyType"].ToString() == "TEK" || r["KeyType"].ToString() == "0" ? KVLAPIController.TEKKeysetID : KVLAPIController.KEKKeysetID;
@@ -263,13 +263,13 @@ namespace SecureFunc
         {
             if (r == null) return;
             string keyName = r["KeyAlias"].ToString();
-            string pki = r["Algorithm"].ToString();
+            string algorithm = r["Algorithm"].ToString();
             string keyType = r["KeyType"].ToString();
             // For example, a CKRID shown as hex "1A" is logged as "26".
             string ckrid = Convert.ToInt32(r["CKRID"].ToString(), SecurityDataController.Instance.ckrIDFormat).ToString();
             string keyID = Convert.ToInt32(r["KeyID"].ToString(), SecurityDataController.Instance.keyIDFormat).ToString();
             string machineSn = FenleRoController.Instance().DeviceInfo.msn;
-            OperationLog.writeLogBySendKey(keyName, pki, keyType, ckrid, keyID, machineSn);
+            OperationLog.writeLogBySendKey(keyName, algorithm, keyType, ckrid, keyID, machineSn);
         }
 
         private void SendDataCallResultEventHandler(object sender, FenleRoController.RequestResultEventArgs e)
@@ -288,13 +288,13 @@ namespace SecureFunc
             {
                 if (e.errorCode == Global.FenleRo.UniErrorCode.UniErr_OK)
                 {
-                    if (this.m_r != null) this.m_r["Status"] = Properties.Resources.P_Success;
+                    if (this.m_sendingRow != null) this.m_sendingRow["Status"] = Properties.Resources.P_Success;
                 }
                 else
                 {
-                    if (this.m_r != null) this.m_r["Status"] = Properties.Resources.P_Fail;
+                    if (this.m_sendingRow != null) this.m_sendingRow["Status"] = Properties.Resources.P_Fail;
                 }
-                updatelog(this.m_r);
+                updatelog(this.m_sendingRow);
                 (this.dgvAllKeys.DataSource as DataTable).AcceptChanges();
                 // Stopping the timer here keeps a late timeout from turning a finished request
                 // into Fail.
@@ -307,9 +307,9 @@ namespace SecureFunc
         /// 数据格式转换
         /// </summary>
         /// <param name="type"></param>
-        /// <param name="strLen64"></param>
+        /// <param name="hexValue"></param>
         /// <returns></returns>
-        private byte[] convertKeyValue(AlgorithmIDType type, string strLen64)
+        private byte[] convertKeyValue(AlgorithmIDType type, string hexValue)
         {
             // Key length in bytes by algorithm: AES-128 16, DES 8, URC4 5, and 32 for every other
             // algorithm.
@@ -324,19 +324,19 @@ namespace SecureFunc
                 len = 32;
 
             byte[] retBytes = new byte[len];
-            if (!string.IsNullOrEmpty(strLen64))
+            if (!string.IsNullOrEmpty(hexValue))
             {
                 // Two hex characters make one byte, e.g. "3F" gives 0x3F. Characters beyond len*2
                 // are ignored. A shorter string leaves the remaining bytes 0.
-                for (int i = 0; i < strLen64.Length && i < retBytes.Length * 2; i += 2)
+                for (int i = 0; i < hexValue.Length && i < retBytes.Length * 2; i += 2)
                 {
-                    int v1 = Convert.ToInt32(strLen64.Substring(i, 1), 16);
+                    int v1 = Convert.ToInt32(hexValue.Substring(i, 1), 16);
                     int v2 = 0;
                     // An odd trailing character becomes the high nibble, e.g. "ABC" gives 0xAB,
                     // 0xC0.
-                    if (i + 1 < strLen64.Length)
+                    if (i + 1 < hexValue.Length)
                     {
-                        v2 = Convert.ToInt32(strLen64.Substring(i + 1, 1), 16);
+                        v2 = Convert.ToInt32(hexValue.Substring(i + 1, 1), 16);
                     }
                     retBytes[i / 2] = (byte)(v1 * 16 + v2);
                 }

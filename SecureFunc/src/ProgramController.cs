@@ -323,7 +323,7 @@ namespace SecureFunc
         /// URC4 5, anything else 32. Longer input is cut off at the key length; shorter
         /// input leaves trailing zero bytes.
         /// </summary>
-        private byte[] convertKeyValue(AlgorithmIDType type, String strLen64)
+        private byte[] convertKeyValue(AlgorithmIDType type, String hexValue)
         {
             int key_len = 32;
             if (type == AlgorithmIDType.AlgorithmIDType_AES128)
@@ -335,17 +335,17 @@ namespace SecureFunc
             else
                 key_len = 32;
             byte[] key = new byte[key_len];
-            if (!String.IsNullOrEmpty(strLen64))
+            if (!String.IsNullOrEmpty(hexValue))
             {
-                for (int i = 0; i < strLen64.Length && i < key.Length * 2; i += 2)
+                for (int i = 0; i < hexValue.Length && i < key.Length * 2; i += 2)
                 {
-                    int a = Convert.ToInt32(strLen64.Substring(i, 1), 16);
+                    int a = Convert.ToInt32(hexValue.Substring(i, 1), 16);
                     int b = 0;
                     // An odd-length string takes 0 as the low nibble of its last byte, so "ABC"
                     // gives bytes AB and C0.
-                    if (i + 1 < strLen64.Length)
+                    if (i + 1 < hexValue.Length)
                     {
-                        b = Convert.ToInt32(strLen64.Substring(i + 1, 1), 16);
+                        b = Convert.ToInt32(hexValue.Substring(i + 1, 1), 16);
                     }
                     key[i / 2] = (byte)(a * 16 + b);
                 }
@@ -368,8 +368,8 @@ namespace SecureFunc
                     if (m_index + 1 < m_tab.Rows.Count)
                     {
                         Log.Log.debug("m_index [{0}]", m_index);
-                        TLoadMultiKeysCmd json_key = new TLoadMultiKeysCmd();
-                        json_key.key = new TKeyStruct[12];
+                        TLoadMultiKeysCmd multiKeysCmd = new TLoadMultiKeysCmd();
+                        multiKeysCmd.key = new TKeyStruct[12];
                         List<KeyProgramTaskStatus> keyResultList = new List<KeyProgramTaskStatus>();
 
                         byte i = 0;
@@ -384,7 +384,7 @@ namespace SecureFunc
 
                             // A batch holds only one keyset: it ends at the first row whose keyset
                             // differs from the batch's first key.
-                            if (i > 0 && json_key.key[0].KeysetID != keyType)
+                            if (i > 0 && multiKeysCmd.key[0].KeysetID != keyType)
                             {
                                 break;
                             }
@@ -409,13 +409,13 @@ namespace SecureFunc
                             key.KeyName = dr["KeyAlias"].ToString();
                             key.AlgorithmID = KVLAPI.StringToAlgorithmIDType(dr["Algorithm"].ToString());
                             key.KeyID = (ushort)Convert.ToInt32(dr["KeyID"]);
-                            byte[] strKeyValue = convertKeyValue(key.AlgorithmID, dr["KeyValue"].ToString());
-                            Array.Copy(strKeyValue, key.Key, strKeyValue.Length);
+                            byte[] keyBytes = convertKeyValue(key.AlgorithmID, dr["KeyValue"].ToString());
+                            Array.Copy(keyBytes, key.Key, keyBytes.Length);
                             // Every row of the batch has this command (see the check above).
                             isProgram = (dr["Command"].ToString() == "program");
-                            json_key.key[i] = key;
+                            multiKeysCmd.key[i] = key;
                         }
-                        json_key.count = i;
+                        multiKeysCmd.count = i;
 
                         if (Global.FenleRoController.Instance().ConnectStatus != Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected)
                         {
@@ -434,12 +434,12 @@ namespace SecureFunc
                             if (isProgram)
                             {
                                 Log.Log.debug("loadKey");
-                                m_curReqId = Global.KVLAPIController.Instance().loadKey(json_key);
+                                m_curReqId = Global.KVLAPIController.Instance().loadKey(multiKeysCmd);
                             }
                             else
                             {
                                 Log.Log.debug("DeleteKey");
-                                m_curReqId = Global.KVLAPIController.Instance().DeleteKey(json_key);
+                                m_curReqId = Global.KVLAPIController.Instance().DeleteKey(multiKeysCmd);
                             }
                         }
                         Log.Log.debug("m_curReqId [{0}]", m_curReqId);
