@@ -150,7 +150,7 @@ namespace SecureFunc
             this.dgvAllKeys.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvAllKeys.SetLocation = true;
             this.dgvAllKeys.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAllKeys_CellClick);
-            this.dgvAllKeys.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvKeyInGroupList_CellMouseDown);
+            this.dgvAllKeys.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvAllKeys_CellMouseDown);
             // 
             // Column_Num
             // 

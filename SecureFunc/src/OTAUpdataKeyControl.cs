@@ -151,7 +151,7 @@ namespace SecureFunc
             lbKeyNum.Text = dgvAllKeys.RowCount.ToString();
         }
 
-        private void dgvKeyInGroupList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvAllKeys_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
         }
 

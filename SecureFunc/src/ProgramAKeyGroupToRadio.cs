@@ -570,7 +570,7 @@ namespace SecureFunc
 
 
 
-        private void dgvKeyInGroupList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvGroupList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex != -1 && e.ColumnIndex != -1)
             {
@@ -678,7 +678,7 @@ namespace SecureFunc
             this.dgvGroupList.SetLocation = true;
             this.dgvGroupList.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvGroupList_CellClick);
             this.dgvGroupList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvGroupList_CellDoubleClick);
-            this.dgvGroupList.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvKeyInGroupList_CellMouseDown);
+            this.dgvGroupList.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvGroupList_CellMouseDown);
             this.dgvGroupList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvGroupList_CellValueChanged);
             this.dgvGroupList.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvGroupList_CurrentCellDirtyStateChanged);
             this.dgvGroupList.Sorted += new System.EventHandler(this.dgvGroupList_Sorted);

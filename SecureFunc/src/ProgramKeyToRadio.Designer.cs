@@ -124,7 +124,7 @@ namespace SecureFunc
             this.dgvAllKeys.SetLocation = true;
             this.dgvAllKeys.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAllKeys_CellClick);
             this.dgvAllKeys.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAllKeys_CellDoubleClick);
-            this.dgvAllKeys.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvKeyInGroupList_CellMouseDown);
+            this.dgvAllKeys.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvAllKeys_CellMouseDown);
             this.dgvAllKeys.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAllKeys_CellValueChanged);
             this.dgvAllKeys.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvAllKeys_CurrentCellDirtyStateChanged);
             this.dgvAllKeys.Sorted += new System.EventHandler(this.dgvAllKeys_Sorted);

@@ -561,7 +561,7 @@ using Global;
             }
         }
 
-        private void dgvKeyInGroupList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvAllKeys_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex != -1 && e.ColumnIndex != -1)
             {
