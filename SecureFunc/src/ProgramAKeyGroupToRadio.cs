@@ -98,7 +98,7 @@ namespace SecureFunc
                     row.DefaultCellStyle.ForeColor = Color.Blue;
                 }
             }
-            LabSelectedNum.Text = getSelectedKeysNum();
+            LabSelectedNum.Text = getSelectedGroupsNum();
         }
 
         //全不选
@@ -117,11 +117,11 @@ namespace SecureFunc
                     row.DefaultCellStyle.ForeColor = Color.Black;
                 }
             }
-            LabSelectedNum.Text = getSelectedKeysNum();
+            LabSelectedNum.Text = getSelectedGroupsNum();
         }
 
         //计算选中个数
-        private string getSelectedKeysNum()
+        private string getSelectedGroupsNum()
         {
             int num = 0;
 
@@ -151,18 +151,18 @@ namespace SecureFunc
 
             string groupName = dgvGroupList.Rows[e.RowIndex].Cells["colGroupName"].Value.ToString();
             string guid = dgvGroupList.Rows[e.RowIndex].Cells["colGroupID"].Value.ToString();
-            Dictionary<string, ProgramTaskStatus> d = new Dictionary<string, ProgramTaskStatus>();
+            Dictionary<string, ProgramTaskStatus> keyResults = new Dictionary<string, ProgramTaskStatus>();
 
             // Before any run, the key view gets an empty result map.
             if (m_groupProgramDetailDic.Keys.Contains(guid))
             {
-                d = m_groupProgramDetailDic[guid];
+                keyResults = m_groupProgramDetailDic[guid];
             }
             // The view is told whether the group is checked, along with the mode and any results
             // so far.
             bool isSelected = (bool)(dgvGroupList.Rows[e.RowIndex].Cells["colGroupSelect"].Value);
 
-            AddKeysInGroup frm = new AddKeysInGroup(this, groupName, guid, isSelected, m_isProgram, d);
+            AddKeysInGroup frm = new AddKeysInGroup(this, groupName, guid, isSelected, m_isProgram, keyResults);
             frm.CenterParent = this;
             frm.ShowDialog(); 
         }
@@ -238,11 +238,11 @@ namespace SecureFunc
                         if (!dic.Keys.Contains(keyGuid))
                         {
                             //构造新的key-->group
-                            Dictionary<string, string> tf = new Dictionary<string, string>();
+                            Dictionary<string, string> keyGroups = new Dictionary<string, string>();
                             // The "0" value is only a placeholder. Only the group IDs under each
                             // key are read.
-                            tf.Add(groupGuid, "0");
-                            dic.Add(keyGuid, tf);
+                            keyGroups.Add(groupGuid, "0");
+                            dic.Add(keyGuid, keyGroups);
                         }
                         else
                         {
@@ -485,11 +485,11 @@ namespace SecureFunc
         private void dgvGroupList_Sorted(object sender, EventArgs e)
         {
             // After a sort, checked rows are shown in blue again.
-            rePaintSelectedKeys();
+            rePaintSelectedGroups();
         }
 
         //用于重绘选中的行
-        private void rePaintSelectedKeys()
+        private void rePaintSelectedGroups()
         {
             if (this.dgvGroupList != null)
             {
@@ -523,7 +523,7 @@ namespace SecureFunc
                     dgvGroupList.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Black;
                 }
             }
-            LabSelectedNum.Text = getSelectedKeysNum();
+            LabSelectedNum.Text = getSelectedGroupsNum();
         }
 
         //用于点击时自动触发值改变事件
@@ -564,7 +564,7 @@ namespace SecureFunc
                     dt.Rows[selectedRow.Index]["GroupSelect"] = select;
                     selectedRow.DefaultCellStyle.ForeColor = select ? Color.Blue : Color.Black;
                 }
-                LabSelectedNum.Text = getSelectedKeysNum();
+                LabSelectedNum.Text = getSelectedGroupsNum();
             }
         }
 
