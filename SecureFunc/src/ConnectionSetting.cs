@@ -54,10 +54,10 @@ namespace SecureFunc
         {
             DatabaseAdapter.DatabaseAdapter databaseAdapter = new DatabaseAdapter.DatabaseAdapter();
              string sql = "SELECT * FROM tabConnectionSetting WHERE SettingID='00000000';";
-            DataTable oldConnectionSetting = databaseAdapter.getTable(SettingDbPath, sql);
+            DataTable defaultConnectionSetting = databaseAdapter.getTable(SettingDbPath, sql);
             cbxConnectionType.SelectedIndex = cbxConnectionType.Items.IndexOf("USB");
-            nud_Port.Value = Convert.ToInt32(oldConnectionSetting.Rows[0]["RadioPort"]);
-            UpDownConnectionTimeout.Value = Convert.ToInt32(oldConnectionSetting.Rows[0]["ConnectionTimeout"].ToString());
+            nud_Port.Value = Convert.ToInt32(defaultConnectionSetting.Rows[0]["RadioPort"]);
+            UpDownConnectionTimeout.Value = Convert.ToInt32(defaultConnectionSetting.Rows[0]["ConnectionTimeout"].ToString());
 
         }
 

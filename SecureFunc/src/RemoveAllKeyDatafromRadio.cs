@@ -115,8 +115,8 @@ namespace SecureFunc
                 // succeeded, also when no wait dialog exists.
                 if (errorCode == UniKVLErrorCode.UniErr_OK)
                 {
-                    string modelNumber = FenleRoController.Instance().DeviceInfo.msn;
-                    OperationLog.writeLogByRemoveAllKey(modelNumber);
+                    string msn = FenleRoController.Instance().DeviceInfo.msn;
+                    OperationLog.writeLogByRemoveAllKey(msn);
                 }
             }
         }
