@@ -380,11 +380,11 @@ namespace SecureFunc
                             index < m_tab.Rows.Count && i < 12; index++, i++)
                         {
                             DataRow dr = m_tab.Rows[index];
-                            byte keyType = (dr["KeyType"].ToString() == "TEK" || dr["KeyType"].ToString() == "0") ? KVLAPIController.TEKKeysetID : KVLAPIController.KEKKeysetID;
+                            byte keysetId = (dr["KeyType"].ToString() == "TEK" || dr["KeyType"].ToString() == "0") ? KVLAPIController.TEKKeysetID : KVLAPIController.KEKKeysetID;
 
                             // A batch holds only one keyset: it ends at the first row whose keyset
                             // differs from the batch's first key.
-                            if (i > 0 && multiKeysCmd.key[0].KeysetID != keyType)
+                            if (i > 0 && multiKeysCmd.key[0].KeysetID != keysetId)
                             {
                                 break;
                             }
@@ -405,7 +405,7 @@ namespace SecureFunc
 
                             
                             ushort CKRID = (ushort)Convert.ToInt32(dr["CKRID"]);
-                            TKeyStruct key = new TKeyStruct(keyType, CKRID);
+                            TKeyStruct key = new TKeyStruct(keysetId, CKRID);
                             key.KeyName = dr["KeyAlias"].ToString();
                             key.AlgorithmID = KVLAPI.StringToAlgorithmIDType(dr["Algorithm"].ToString());
                             key.KeyID = (ushort)Convert.ToInt32(dr["KeyID"]);
