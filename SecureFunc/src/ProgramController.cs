@@ -260,7 +260,7 @@ namespace SecureFunc
                     newDr["KeyValue"] = dr["KeyValue"];
                 }
                 // Sorting by KeyType then Algorithm, both descending, groups rows so the batching
-                // rules above split them as seldom as possible.
+                // rules in timer_Elapsed split them as seldom as possible.
                 m_tab.DefaultView.Sort = "[KeyType] Desc,[Algorithm] Desc";
                 // ToTable replaces m_tab with a new sorted table; m_index is reset below because old
                 // row positions no longer apply.
