@@ -163,8 +163,8 @@ namespace Controls
                     // Each matched type must expose a HelpKey property, or pro is null on the next
                     // line.
                     PropertyInfo pro = type.GetProperty("HelpKey");
-                    object str = pro.GetValue(ctrl, null);
-                    if (str != null)
+                    object helpKey = pro.GetValue(ctrl, null);
+                    if (helpKey != null)
                     {
                         //绑定HTML
                         ctrl.MouseClick -= new MouseEventHandler(this.VELLABEXControl_MouseClick);
@@ -180,8 +180,8 @@ namespace Controls
                 {
                     Type type = ctrl.GetType();
                     PropertyInfo pro = type.GetProperty("HelpKey");
-                    object str = pro.GetValue(ctrl, null);
-                    if (str != null)
+                    object helpKey = pro.GetValue(ctrl, null);
+                    if (helpKey != null)
                     {
                         //绑定HTML
                         ctrl.Enter -= new EventHandler(this.VELLABEXControl_MouseClick);
@@ -211,9 +211,9 @@ namespace Controls
         {
             // The key is wrapped in a new VELLABEXLabel so the reflection path in VELLABEXControl_MouseClick
             // reads it like a real field.
-            VELLABEXLabel _tempControl = new VELLABEXLabel();
-            _tempControl.HelpKey = helpKey;
-            this.VELLABEXControl_MouseClick(_tempControl, new EventArgs());
+            VELLABEXLabel keyLabel = new VELLABEXLabel();
+            keyLabel.HelpKey = helpKey;
+            this.VELLABEXControl_MouseClick(keyLabel, new EventArgs());
         }
 
         /// <summary>
@@ -228,13 +228,13 @@ namespace Controls
             // The sender must have a HelpKey property; the key is read through reflection so one
             // handler serves every field type.
             PropertyInfo pro = type.GetProperty("HelpKey");
-            object str = pro.GetValue(sender, null);
+            object helpKey = pro.GetValue(sender, null);
            
-            if (str!=null)
+            if (helpKey!=null)
             {
                 // The key is used as an element id in the loaded help page. Clicking that element
                 // moves the page to the section.
-                HtmlElement html = this.Wbr_Help.Document.GetElementById(str.ToString());
+                HtmlElement html = this.Wbr_Help.Document.GetElementById(helpKey.ToString());
                 // If no element has that id, html is null and the call throws; the empty catch
                 // ignores it and the page stays where it is.
                 try { html.InvokeMember("Click"); }

@@ -94,18 +94,18 @@ namespace Controls
         {
             // The throw comes before base, so ControlAdded is not raised for a rejected control,
             // and the control is taken out of the collection again.
-            FunctionButton chking = e.Control as FunctionButton;
-            if (chking == null)
+            FunctionButton button = e.Control as FunctionButton;
+            if (button == null)
             {
                 this.Controls.Remove(e.Control);
                 throw new ArgumentException("The added control must be the FunctionButton");
             }
             base.OnControlAdded(e);
             // Removing before adding keeps a re-added button from raising each event twice.
-            chking.BeforeButtonStatusChanged -= new CancelEventHandler(FunctionBar_BeforeButtonStatusChanged);
-            chking.BeforeButtonStatusChanged += new CancelEventHandler(FunctionBar_BeforeButtonStatusChanged);
-            chking.ButtonStatusChanged -= new EventHandler(FunctionBar_ButtonStatusChanged);
-            chking.ButtonStatusChanged += new EventHandler(FunctionBar_ButtonStatusChanged);
+            button.BeforeButtonStatusChanged -= new CancelEventHandler(FunctionBar_BeforeButtonStatusChanged);
+            button.BeforeButtonStatusChanged += new CancelEventHandler(FunctionBar_BeforeButtonStatusChanged);
+            button.ButtonStatusChanged -= new EventHandler(FunctionBar_ButtonStatusChanged);
+            button.ButtonStatusChanged += new EventHandler(FunctionBar_ButtonStatusChanged);
         }
 
         private void FunctionBar_BeforeButtonStatusChanged(object sender, CancelEventArgs e)
@@ -119,21 +119,21 @@ namespace Controls
 
         private void FunctionBar_ButtonStatusChanged(object sender, EventArgs e)
         {
-            FunctionButton tmp = sender as FunctionButton;
+            FunctionButton changedButton = sender as FunctionButton;
             // A newly active button becomes ActivedButton and the other active button on the same
             // Level is reset to Normal. Stopping at the first match relies on there being at most
             // one.
-            if (tmp.ButtonStatus == ButtonStatus.Active)
+            if (changedButton.ButtonStatus == ButtonStatus.Active)
             {
-                activedButton = tmp;
+                activedButton = changedButton;
                 // The loop casts every child; OnControlAdded ensures all of them are
                 // FunctionButtons.
                 foreach (FunctionButton btn in Controls)
                 {
-                    if ((object)btn == (object)tmp)
+                    if ((object)btn == (object)changedButton)
                         continue;
 
-                    if (btn.ButtonStatus == ButtonStatus.Active && btn.Level == tmp.Level)
+                    if (btn.ButtonStatus == ButtonStatus.Active && btn.Level == changedButton.Level)
                     {
                         btn.ButtonStatus = ButtonStatus.Normal;
                         return;

@@ -409,7 +409,7 @@ namespace Controls
                 // Committing first drops rows marked deleted, so Copy and the index-based lookups
                 // only see rows the grid shows.
                 DataSourceDataTable.AcceptChanges();
-                System.Data.DataTable tmp = DataSourceDataTable.Copy();
+                System.Data.DataTable copy = DataSourceDataTable.Copy();
 
                 string primaryKey = string.Empty;
                 if (!string.IsNullOrEmpty(keyValue))
@@ -428,19 +428,19 @@ namespace Controls
                     // before "9"; numeric order needs the column in
                     // SortColumnIndexConvertToIntList.
                     if (isASC)
-                        tmp.DefaultView.Sort = string.Format("{0} ASC", DataPropertyName);
+                        copy.DefaultView.Sort = string.Format("{0} ASC", DataPropertyName);
                     else
-                        tmp.DefaultView.Sort = string.Format("{0} DESC", DataPropertyName);
+                        copy.DefaultView.Sort = string.Format("{0} DESC", DataPropertyName);
 
-                    tmp = tmp.DefaultView.ToTable();
+                    copy = copy.DefaultView.ToTable();
 
-                    for (int j = 0; j < tmp.Rows.Count; j++)
+                    for (int j = 0; j < copy.Rows.Count; j++)
                     {
                         if (!isFindKeyValue && !string.IsNullOrEmpty(keyValue) )
                         {
-                            if (keyValue == tmp.Rows[j][primaryKey].ToString() )
+                            if (keyValue == copy.Rows[j][primaryKey].ToString() )
                             {
-                                if (!string.IsNullOrEmpty(secondKeyValue) && secondKeyValue != tmp.Rows[j][secondPrimaryKey].ToString() ) continue;
+                                if (!string.IsNullOrEmpty(secondKeyValue) && secondKeyValue != copy.Rows[j][secondPrimaryKey].ToString() ) continue;
                                 isFindKeyValue = true;
                                 result = j;
                             }
@@ -456,9 +456,9 @@ namespace Controls
                     // and DataSource.
                     Regex regex = new System.Text.RegularExpressions.Regex(@"^[+-]?\d*$");
                     if (isASC)
-                        rowsList = tmp.Rows.Cast<DataRow>().OrderBy(r => string.IsNullOrEmpty(r[DataPropertyName].ToString()) ? 0 : (regex.IsMatch(r[DataPropertyName].ToString()) ? Convert.ToInt32(r[DataPropertyName]) : 0)).ToList<DataRow>();
+                        rowsList = copy.Rows.Cast<DataRow>().OrderBy(r => string.IsNullOrEmpty(r[DataPropertyName].ToString()) ? 0 : (regex.IsMatch(r[DataPropertyName].ToString()) ? Convert.ToInt32(r[DataPropertyName]) : 0)).ToList<DataRow>();
                     else
-                        rowsList = tmp.Rows.Cast<DataRow>().OrderByDescending(r => string.IsNullOrEmpty(r[DataPropertyName].ToString()) ? 0 : (regex.IsMatch(r[DataPropertyName].ToString()) ? Convert.ToInt32(r[DataPropertyName]) : 0)).ToList<DataRow>();
+                        rowsList = copy.Rows.Cast<DataRow>().OrderByDescending(r => string.IsNullOrEmpty(r[DataPropertyName].ToString()) ? 0 : (regex.IsMatch(r[DataPropertyName].ToString()) ? Convert.ToInt32(r[DataPropertyName]) : 0)).ToList<DataRow>();
                     for (int j = 0; j < rowsList.Count; j++)
                     {
                         if (!isFindKeyValue && !string.IsNullOrEmpty(keyValue))
@@ -473,14 +473,14 @@ namespace Controls
                     }
                     // Clone copies only the schema; importing in list order gives a table whose
                     // row order is the numeric order.
-                    System.Data.DataTable sorted = tmp.Clone();
+                    System.Data.DataTable sorted = copy.Clone();
                     foreach (DataRow row in rowsList)
                         sorted.ImportRow(row);
-                    tmp = sorted;
+                    copy = sorted;
                 }
                 // The grid is bound to a new table here, so code that kept a reference to the
                 // previous DataTable no longer sees the grid's rows or later edits.
-                this.DataSource = tmp;
+                this.DataSource = copy;
             }
             catch (Exception)
             {
@@ -501,9 +501,9 @@ namespace Controls
             isSorting = true;
             try
             {
-                Type dSince = this.DataSource.GetType();
+                Type dataSourceType = this.DataSource.GetType();
                 // Matching on the type name also accepts derived tables whose names contain DataTable.
-                if (dSince.Name.Contains("DataTable"))
+                if (dataSourceType.Name.Contains("DataTable"))
                 {
                     System.Data.DataTable DataSourceDataTable = (System.Data.DataTable)this.DataSource;
 
@@ -567,8 +567,8 @@ namespace Controls
             this.Rows.RemoveAt(rowIndex) ;
             if (this.DataSource == null) return;
 
-            Type dSince = this.DataSource.GetType();
-            if (dSince.Name.Contains("DataTable"))
+            Type dataSourceType = this.DataSource.GetType();
+            if (dataSourceType.Name.Contains("DataTable"))
             {
                 System.Data.DataTable DataSourceDataTable = (System.Data.DataTable)this.DataSource;
                 DataSourceDataTable.AcceptChanges();
@@ -638,8 +638,8 @@ namespace Controls
         {
             if (newIndex >= 0 && newIndex < this.RowCount && index >= 0 && index < this.RowCount)
             {
-                Type dSince = this.DataSource.GetType();
-                if (dSince.Name.Contains("DataTable"))
+                Type dataSourceType = this.DataSource.GetType();
+                if (dataSourceType.Name.Contains("DataTable"))
                 {
                     System.Data.DataTable DataSourceDataTable = (System.Data.DataTable)this.DataSource;
 

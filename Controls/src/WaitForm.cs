@@ -33,7 +33,7 @@ namespace Controls
         }
         public static object WaitShown(MethodInfo method, object[] args, string caption, string message, object owner)
         {
-            bool c = CheckForIllegalCrossThreadCalls;
+            bool previousCheck = CheckForIllegalCrossThreadCalls;
             // Cross-thread checks are off for every control while the dialog is open, so the
             // invoked method may touch controls from the worker thread. The previous setting is
             // restored once ShowDialog returns.
@@ -43,7 +43,7 @@ namespace Controls
             w.ShowDialog();
             w.Dispose();
 
-            CheckForIllegalCrossThreadCalls = c;
+            CheckForIllegalCrossThreadCalls = previousCheck;
             // What the invoked method threw is thrown here, on the caller's thread.
             if (w._error != null) throw w._error;
 
