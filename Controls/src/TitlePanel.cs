@@ -110,10 +110,10 @@ namespace Controls
         {
             base.OnPaint(e);
             // The title band uses the same inset as DisplayRectangle and is rounded only on top.
-            using (GraphicsPath clientBound = ArcRegion.GetUpArcRegion(new Rectangle(BorderWidth + 1, BorderWidth + 1, this.Width - (BorderWidth + 1) * 2, TitleHeight), Radius))
+            using (GraphicsPath titleBand = ArcRegion.GetUpArcRegion(new Rectangle(BorderWidth + 1, BorderWidth + 1, this.Width - (BorderWidth + 1) * 2, TitleHeight), Radius))
             using (Brush brush = new SolidBrush(TitleBackColor))
             {
-                e.Graphics.FillPath(brush, clientBound);
+                e.Graphics.FillPath(brush, titleBand);
             }
             using (Brush brush = new SolidBrush(this.ForeColor))
             using (StringFormat sf = new StringFormat())

@@ -664,17 +664,17 @@ namespace Controls
             }
 
             //中间空白色块
-            int width = rec.Width - Radius - BorderSize * 2;
-            int height = rec.Height / 2;
+            int glossWidth = rec.Width - Radius - BorderSize * 2;
+            int glossHeight = rec.Height / 2;
             // A button too narrow or too flat for the gloss gets none: its brush would be built
             // over an empty rectangle.
-            if (width <= 0 || height <= 0) { return; }
+            if (glossWidth <= 0 || glossHeight <= 0) { return; }
             // The ellipse is centred horizontally and starts half a button height above the top.
-            // Example: height 30 gives height 15, and rectE runs from Y - 15 to Y + 15.
-            Rectangle rectE = new Rectangle(rec.X + (rec.Width - width) / 2, rec.Y - height, width, height * 2);
+            // Example: height 30 gives glossHeight 15, and rectE runs from Y - 15 to Y + 15.
+            Rectangle rectE = new Rectangle(rec.X + (rec.Width - glossWidth) / 2, rec.Y - glossHeight, glossWidth, glossHeight * 2);
             // The brush covers the top half of the button (Y + 1 down to Y + 16), going from an
             // opaque BrightColor to fully transparent.
-            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(rectE.X, rectE.Y + height + 1, width, height), Color.FromArgb(255, BrightColor), Color.FromArgb(0, BrightColor), LinearGradientMode.Vertical))
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(rectE.X, rectE.Y + glossHeight + 1, glossWidth, glossHeight), Color.FromArgb(255, BrightColor), Color.FromArgb(0, BrightColor), LinearGradientMode.Vertical))
             {
                 // Angles 0 to 180 sweep the lower half of the ellipse. That half falls inside the
                 // top half of the button and gives the gloss.
