@@ -130,7 +130,7 @@ namespace Controls
                 // FunctionButtons.
                 foreach (FunctionButton btn in Controls)
                 {
-                    if ((object)btn == (object)changedButton)
+                    if (btn == changedButton)
                         continue;
 
                     if (btn.ButtonStatus == ButtonStatus.Active && btn.Level == changedButton.Level)

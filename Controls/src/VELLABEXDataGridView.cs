@@ -206,7 +206,6 @@ namespace Controls
                         this.OnCellEndEdit( new DataGridViewCellEventArgs( CurrentCell.ColumnIndex, CurrentCell.RowIndex  ) ); 
                     }
 
-                    string DataPropertyName = this.Columns[e.ColumnIndex].DataPropertyName;
                     string HeaderText = this.Columns[e.ColumnIndex].HeaderText;
 
                     // The previous sort menu is released when a new one is built.
