@@ -69,7 +69,7 @@ namespace Controls
         private bool IsNumber(string strNumber, out decimal decNumber)
         {
             // decNumber is -1 whenever the conversion fails, and callers return before using it.
-            decNumber = (new decimal(-1));
+            decNumber = -1m;
 
             try
             {

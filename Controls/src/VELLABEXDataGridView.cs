@@ -112,10 +112,6 @@ namespace Controls
 			set
 			{
 				m_languagekey = value;
-                if (value != string.Empty && value != null)
-                {
-
-                }
 			}
 		}
 
