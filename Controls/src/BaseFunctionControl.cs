@@ -111,9 +111,9 @@ namespace Controls
         /// </summary>
         public void BindHelpTextEvent()
         {
-            BackgroundProcess();
+            LoadHelpPage();
         }
-        private void BackgroundProcess()
+        private void LoadHelpPage()
         {
             // With no page name the browser is left as it is, and no help handlers are attached.
             if (string.IsNullOrEmpty(HelpPageName)) { return; }
