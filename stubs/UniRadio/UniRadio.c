@@ -1,8 +1,8 @@
 /*
  * UniRadio.c - a stand-in, for this project's tests and runs under Mono, for the
  * vendor's radio library (UniRadio.dll) and the one radio attached over USB.
- * Written from the callers in Global (FenleRoController.cs, FenleRo.cs, FenleRo.2.cs);
- * it is not the vendor's code.
+ * Written from the callers in Global (FenleRoController.cs, UniCommandAndStatusTypes.cs,
+ * UniDataAndErrorTypes.cs); it is not the vendor's code.
  *
  * Settings of the stand-in radio (read with getenv at each use, so a test can
  * change them while the program runs):
@@ -27,7 +27,7 @@
 #include <sys/stat.h>
 #include <time.h>
 
-/* Values from FenleRo.cs / FenleRo.2.cs used here. */
+/* Values from UniCommandAndStatusTypes.cs / UniDataAndErrorTypes.cs used here. */
 enum { DT_OTA_KEY = 39, DT_RADIO_BASEINFO = 100, DT_GET_FILE = 198, DT_GET_DIR = 199,
        DT_LOCAL_BASEINFO = 500, DT_CODEPLUG = 510 };
 enum { CMD_SEND_ONE_FILE = 298 };
