@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
-using Log;
- 
+
 namespace Global.FenleRo
 {
     /// <summary>
