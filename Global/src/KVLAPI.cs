@@ -11,14 +11,14 @@ namespace Global
     {
         private const string libPath = "kvllib.dll";
 
-        [DllImport("kvllib.dll", CallingConvention=CallingConvention.Cdecl)]
+        [DllImport(libPath, CallingConvention=CallingConvention.Cdecl)]
         public static extern IntPtr Kvl_GetVersion();
-        [DllImport("kvllib.dll", CallingConvention=CallingConvention.Cdecl)]
+        [DllImport(libPath, CallingConvention=CallingConvention.Cdecl)]
         public static extern int Kvl_Init(string ip = "", uint port = 0);
-        [DllImport("kvllib.dll", EntryPoint="Kvl_SendRequest", CallingConvention=CallingConvention.Cdecl)]
+        [DllImport(libPath, EntryPoint="Kvl_SendRequest", CallingConvention=CallingConvention.Cdecl)]
         public static extern int Kvl_SendRequest(UniKVLMessageType type, IntPtr data);
 
-        [DllImport("kvllib.dll", ExactSpelling=true, SetLastError=true, CharSet=CharSet.Unicode, CallingConvention=CallingConvention.Cdecl)]
+        [DllImport(libPath, ExactSpelling=true, SetLastError=true, CharSet=CharSet.Unicode, CallingConvention=CallingConvention.Cdecl)]
         public static extern void Kvl_SetCallback_SendRequest(UC_CALLBACK_REQUEST_RESULT connectCallback);
         /// <summary>
         /// Any value not listed falls back to the unencrypted label.
