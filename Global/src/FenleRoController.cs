@@ -142,8 +142,7 @@ namespace Global
 
             // The version string is read before UniRadio_Init, and the callbacks are registered
             // right after it, before any connect attempt.
-            IntPtr intPtr = FenleRo.FenleRo.UniRadio_getVersion();
-            libVersion = Marshal.PtrToStringAnsi(intPtr);
+            libVersion = Marshal.PtrToStringAnsi(FenleRo.FenleRo.UniRadio_getVersion());
             FenleRo.FenleRo.UniRadio_Init();
 
             // Each delegate is kept in a static field so the garbage collector cannot reclaim it

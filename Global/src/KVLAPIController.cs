@@ -45,9 +45,8 @@ namespace Global
         /// </summary>
         private KVLAPIController()
         {
-            IntPtr ptr = KVLAPI.Kvl_GetVersion();
-            this.LibVersion = Marshal.PtrToStringAnsi(ptr);
-            int num = KVLAPI.Kvl_Init("", 0);
+            this.LibVersion = Marshal.PtrToStringAnsi(KVLAPI.Kvl_GetVersion());
+            KVLAPI.Kvl_Init("", 0);
             request_Callback = new KVLAPI.UC_CALLBACK_REQUEST_RESULT(this.requestCallBack);
             KVLAPI.Kvl_SetCallback_SendRequest(request_Callback);
             FenleRoController.Instance().m_radioBaseInfoEvent += new FenleRoController.radioBaseInfoEvent(this.Instance_m_radioBaseInfoEvent);
@@ -63,8 +62,7 @@ namespace Global
 
         public int DeleteAllkeys()
         {
-            IntPtr ptr = IntPtr.Zero;
-            return KVLAPI.Kvl_SendRequest(UniKVLMessageType.UniMessageType_Zeroize, ptr);
+            return KVLAPI.Kvl_SendRequest(UniKVLMessageType.UniMessageType_Zeroize, IntPtr.Zero);
         }
 
         public int DeleteKey(byte keysetId, ushort SLN)
