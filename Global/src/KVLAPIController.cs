@@ -177,55 +177,55 @@ namespace Global
                 errMsg = Global.Properties.Resources.P_ModelNoInvalid;
                 return false;
             }
-            string str4 = string.Empty;
-            string str5 = string.Empty;
-            string str6 = string.Empty;
+            string modelPrefix = string.Empty;
+            string firstCode = string.Empty;
+            string secondCode = string.Empty;
             if (version == 1)
             {
                 // The pattern guarantees a length of at least 21, so these offsets are in range:
                 // prefix 0-1, then 8-9 and 10-11 inside the 13-character block.
-                str4 = modelNo.Substring(0, 2);
-                str5 = modelNo.Substring(8, 2);
-                str6 = modelNo.Substring(10, 2);
+                modelPrefix = modelNo.Substring(0, 2);
+                firstCode = modelNo.Substring(8, 2);
+                secondCode = modelNo.Substring(10, 2);
             }
             else
             {
-                string[] strArray;
-                string s;
+                string[] parts;
+                string segment;
                 if (version == 2)
                 {
-                    strArray = modelNo.Split(new char[] { '-' });
-                    str4 = strArray[0].Substring(0, 2);
-                    s = strArray[1];
+                    parts = modelNo.Split(new char[] { '-' });
+                    modelPrefix = parts[0].Substring(0, 2);
+                    segment = parts[1];
                     // Padding with 'X' keeps Substring from throwing when the middle segment has
                     // 1-3 characters. For example, "A1" becomes "A1XX".
-                    s = s.PadRight(4, 'X');
-                    str5 = s.Substring(0, 2);
-                    str6 = s.Substring(2, 2);
+                    segment = segment.PadRight(4, 'X');
+                    firstCode = segment.Substring(0, 2);
+                    secondCode = segment.Substring(2, 2);
                 }
                 else
                 {
-                    strArray = modelNo.Split(new char[] { '-' });
-                    str4 = strArray[0].Substring(0, 2);
-                    s = strArray[1];
+                    parts = modelNo.Split(new char[] { '-' });
+                    modelPrefix = parts[0].Substring(0, 2);
+                    segment = parts[1];
                     // The second field starts at index 3, which skips index 2. For example, "AB"
                     // pads to "ABXXXX".
-                    s = s.PadRight(6, 'X');
-                    str5 = s.Substring(0, 2);
-                    str6 = s.Substring(3, 2);
+                    segment = segment.PadRight(6, 'X');
+                    firstCode = segment.Substring(0, 2);
+                    secondCode = segment.Substring(3, 2);
                 }
             }
             // Support is decided by the two-character prefix only.
-            if (str4 == "U3")
+            if (modelPrefix == "U3")
             {
                 return true;
             }
             // Any prefix that begins with 'G' is accepted.
-            if (str4[0] == 'G')
+            if (modelPrefix[0] == 'G')
             {
                 return true;
             }
-            if (str4 == "U4")
+            if (modelPrefix == "U4")
             {
                 if (version == 3)
                 {
@@ -240,7 +240,7 @@ namespace Global
             }
             else
             {
-                if (str4 == "M2")
+                if (modelPrefix == "M2")
                 {
                     return true;
                 }
