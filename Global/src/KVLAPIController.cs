@@ -15,7 +15,7 @@ namespace Global
     {
         public string LibVersion = string.Empty;
         private int m_autoReqId = -1;
-        private int m_orgKeysetId = 1;
+        private int m_tekKeysetId = 1;
         public Timer m_timer = null;
         private static KVLAPIController instance = null;
         /// <summary>
@@ -67,9 +67,9 @@ namespace Global
 
         public int DeleteKey(byte keysetId, ushort SLN)
         {
-            TKeyStruct structure = new TKeyStruct(keysetId, SLN);
-            IntPtr hGlobal = Marshal.AllocHGlobal(Marshal.SizeOf(structure));
-            Marshal.StructureToPtr(structure, hGlobal, true);
+            TKeyStruct key = new TKeyStruct(keysetId, SLN);
+            IntPtr hGlobal = Marshal.AllocHGlobal(Marshal.SizeOf(key));
+            Marshal.StructureToPtr(key, hGlobal, true);
             return KVLAPI.Kvl_SendRequest(UniKVLMessageType.UniMessageType_DeleteKey, hGlobal);
         }
 
@@ -83,12 +83,12 @@ namespace Global
         public int getListActivceKeyList(ushort startPostion)
         {
             // Each page asks for 70 entries, starting at startPostion.
-            TListActivceKeyListCmd structure = new TListActivceKeyListCmd {
+            TListActivceKeyListCmd cmd = new TListActivceKeyListCmd {
                 startPosition = startPostion,
                 len = 70
             };
-            IntPtr hGlobal = Marshal.AllocHGlobal(Marshal.SizeOf(structure));
-            Marshal.StructureToPtr(structure, hGlobal, true);
+            IntPtr hGlobal = Marshal.AllocHGlobal(Marshal.SizeOf(cmd));
+            Marshal.StructureToPtr(cmd, hGlobal, true);
             return KVLAPI.Kvl_SendRequest(UniKVLMessageType.UniMessageType_ListActivceKeyList, hGlobal);
         }
 
@@ -289,17 +289,17 @@ namespace Global
         {
             if (type == UniKVLMessageType.UniMessageType_ListActivceKeySetList)
             {
-                TListActivceKeySetListResp structure = new TListActivceKeySetListResp();
+                TListActivceKeySetListResp keysetList = new TListActivceKeySetListResp();
                 if ((errorCode == UniKVLErrorCode.UniErr_OK) && (data != IntPtr.Zero))
                 {
-                    structure = (TListActivceKeySetListResp)Marshal.PtrToStructure(data, typeof(TListActivceKeySetListResp));
-                    for (int i = 0; i < structure.count; i++)
+                    keysetList = (TListActivceKeySetListResp)Marshal.PtrToStructure(data, typeof(TListActivceKeySetListResp));
+                    for (int i = 0; i < keysetList.count; i++)
                     {
                         // 0xff marks an empty slot. The first other id becomes TEKKeysetID. If
                         // every slot is 0xff, the previous value is kept.
-                        if (structure.keySetID[i] != 0xff)
+                        if (keysetList.keySetID[i] != 0xff)
                         {
-                            TEKKeysetID = structure.keySetID[i];
+                            TEKKeysetID = keysetList.keySetID[i];
                             break;
                         }
                     }
@@ -370,11 +370,11 @@ namespace Global
             {
                 // Needs Instance() to have been called first. The value is 1 until a list response
                 // sets it.
-                return (byte)instance.m_orgKeysetId;
+                return (byte)instance.m_tekKeysetId;
             }
             set
             {
-                instance.m_orgKeysetId = value;
+                instance.m_tekKeysetId = value;
             }
         }
 
