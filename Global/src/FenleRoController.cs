@@ -477,15 +477,15 @@ namespace Global
                 // The path is marshaled into unmanaged memory that the native call reads.
                 FenleRo.UniString fileData = new FenleRo.UniString() { data = filePath };
 
-                IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
-                Marshal.StructureToPtr(fileData, iP, false);
+                IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
+                Marshal.StructureToPtr(fileData, buffer, false);
                 try
                 {
-                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneFile, iP);
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneFile, buffer);
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(iP);
+                    Marshal.FreeHGlobal(buffer);
                 }
             }
             return -2;
@@ -502,15 +502,15 @@ namespace Global
             {
                 FenleRo.UniString fileData = new FenleRo.UniString() { data = filePath };
 
-                IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
-                Marshal.StructureToPtr(fileData, iP, false);
+                IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
+                Marshal.StructureToPtr(fileData, buffer, false);
                 try
                 {
-                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneDir, iP);
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_GetOneDir, buffer);
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(iP);
+                    Marshal.FreeHGlobal(buffer);
                 }
             }
             return -2;
@@ -525,15 +525,15 @@ namespace Global
         {
             if (m_clientId > 0)
             {
-                IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(read));
-                Marshal.StructureToPtr(read, iP, false);
+                IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(read));
+                Marshal.StructureToPtr(read, buffer, false);
                 try
                 {
-                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_Local_CodePlugValue, iP);
+                    return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_Local_CodePlugValue, buffer);
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(iP);
+                    Marshal.FreeHGlobal(buffer);
                 }
             }
             return -2;
@@ -547,7 +547,7 @@ namespace Global
         /// 傳另抬一個file到目標機器;傳過去時啟動updater來源路徑,目的路徑放在電台的file/app/***/;傳到目的路徑.
         /// * 必須透過ip連線才會使用此不方法
         /// </summary>
-        /// <param name="fileData"></param>
+        /// <param name="filePath"></param>
         /// <returns></returns>
         public int sendOneFile(string filePath)
         {
@@ -558,15 +558,15 @@ namespace Global
                     data = String.Format("sourcePath:{0};destPath:/root/Applications/u3db/dkf.db;cmd:Program dkf",filePath)
                 };
 
-                IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
-                Marshal.StructureToPtr(fileData, iP, false);
+                IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(fileData));
+                Marshal.StructureToPtr(fileData, buffer, false);
                 try
                 {
-                    return FenleRo.FenleRo.UniRadio_ControlRequest(m_clientId, FenleRo.UniCommandType.UniCmdType_SendOneFile, iP);
+                    return FenleRo.FenleRo.UniRadio_ControlRequest(m_clientId, FenleRo.UniCommandType.UniCmdType_SendOneFile, buffer);
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(iP);
+                    Marshal.FreeHGlobal(buffer);
                 }
             }
             return -2;
@@ -587,9 +587,9 @@ namespace Global
                 sendOption.channelId = 0;
                 sendOption.contactId = 0;
 
-                IntPtr iP = Marshal.AllocHGlobal(Marshal.SizeOf(key));
-                Marshal.StructureToPtr(key, iP, false);
-                return FenleRo.FenleRo.UniRadio_SendDataMsg(m_clientId, FenleRo.UniDataType.UniDataType_OtaUpdateEncryptKey, iP, ref sendOption);
+                IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(key));
+                Marshal.StructureToPtr(key, buffer, false);
+                return FenleRo.FenleRo.UniRadio_SendDataMsg(m_clientId, FenleRo.UniDataType.UniDataType_OtaUpdateEncryptKey, buffer, ref sendOption);
             }
             return -2;
 

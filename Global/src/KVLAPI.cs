@@ -19,7 +19,7 @@ namespace Global
         public static extern int Kvl_SendRequest(UniKVLMessageType type, IntPtr data);
 
         [DllImport(libPath, ExactSpelling=true, SetLastError=true, CharSet=CharSet.Unicode, CallingConvention=CallingConvention.Cdecl)]
-        public static extern void Kvl_SetCallback_SendRequest(UC_CALLBACK_REQUEST_RESULT connectCallback);
+        public static extern void Kvl_SetCallback_SendRequest(UC_CALLBACK_REQUEST_RESULT callback);
         /// <summary>
         /// Any value not listed falls back to the unencrypted label.
         /// </summary>
