@@ -460,8 +460,8 @@ namespace Global
             {
                 return FenleRo.FenleRo.UniRadio_GetRadioLocalInfo(m_clientId, FenleRo.UniDataType.UniDataType_RadioLocal_BaseInfo, IntPtr.Zero);
             }
-            // -2 means not connected; no request was sent.
-            return -2;
+            // Not connected; no request was sent.
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
         }
 
 
@@ -488,7 +488,7 @@ namespace Global
                     Marshal.FreeHGlobal(buffer);
                 }
             }
-            return -2;
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
         }
 
         /// <summary>
@@ -513,7 +513,7 @@ namespace Global
                     Marshal.FreeHGlobal(buffer);
                 }
             }
-            return -2;
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace Global
                     Marshal.FreeHGlobal(buffer);
                 }
             }
-            return -2;
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
         }
 
         
@@ -569,7 +569,7 @@ namespace Global
                     Marshal.FreeHGlobal(buffer);
                 }
             }
-            return -2;
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
         }
 
 
@@ -591,7 +591,7 @@ namespace Global
                 Marshal.StructureToPtr(key, buffer, false);
                 return FenleRo.FenleRo.UniRadio_SendDataMsg(m_clientId, FenleRo.UniDataType.UniDataType_OtaUpdateEncryptKey, buffer, ref sendOption);
             }
-            return -2;
+            return (int)FenleRo.UniErrorCode.UniErr_NoConnection;
 
         }
 
