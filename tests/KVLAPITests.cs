@@ -13,7 +13,7 @@ namespace EKF.Tests
                 Assert.Equal(name, KVLAPI.AlgorithmIDTypeToString(KVLAPI.StringToAlgorithmIDType(name)));
             }
             Assert.Equal(AlgorithmIDType.AlgorithmIDType_AES128, KVLAPI.StringToAlgorithmIDType("aes-128"));
-            Assert.Equal(AlgorithmIDType.AlgorithmIDType_AES, KVLAPI.StringToAlgorithmIDType("DES"));
+            Assert.Equal(AlgorithmIDType.AlgorithmIDType_DES, KVLAPI.StringToAlgorithmIDType("DES"));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Global
             {
                 return Global.Properties.Resources.P_Unencrypted;
             }
-            if (type == AlgorithmIDType.AlgorithmIDType_AES)
+            if (type == AlgorithmIDType.AlgorithmIDType_DES)
             {
                 return "DES";
             }
@@ -61,7 +61,7 @@ namespace Global
             string str = type.ToUpper();
             if (str == "DES")
             {
-                return AlgorithmIDType.AlgorithmIDType_AES;
+                return AlgorithmIDType.AlgorithmIDType_DES;
             }
             if (str == "AES-128")
             {

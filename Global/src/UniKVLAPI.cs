@@ -73,7 +73,7 @@ namespace Global
         /// The IDs are byte values, all at or above 0x80.
         /// </summary>
         AlgorithmIDType_Unencrypted = 0x80,
-        AlgorithmIDType_AES = 0x81,
+        AlgorithmIDType_DES = 0x81,
         AlgorithmIDType_AES256 = 0x84,
         AlgorithmIDType_AES128 = 0x85,
         AlgorithmIDType_URC4 = 0xAA,

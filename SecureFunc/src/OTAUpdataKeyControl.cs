@@ -316,7 +316,7 @@ namespace SecureFunc
             int len = 32;
             if (type == AlgorithmIDType.AlgorithmIDType_AES128)
                 len = 16;
-            else if (type == AlgorithmIDType.AlgorithmIDType_AES)
+            else if (type == AlgorithmIDType.AlgorithmIDType_DES)
                 len = 8;
             else if (type == AlgorithmIDType.AlgorithmIDType_URC4)
                 len = 5;

@@ -328,7 +328,7 @@ namespace SecureFunc
             int key_len = 32;
             if (type == AlgorithmIDType.AlgorithmIDType_AES128)
                 key_len = 16;
-            else if (type == AlgorithmIDType.AlgorithmIDType_AES)
+            else if (type == AlgorithmIDType.AlgorithmIDType_DES)
                 key_len = 8;
             else if (type == AlgorithmIDType.AlgorithmIDType_URC4)
                 key_len = 5;
