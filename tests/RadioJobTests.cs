@@ -68,15 +68,20 @@ namespace EKF.Tests
         }
 
         /// <summary>
+        /// The messages shown by the last runKeys.
+        /// </summary>
+        private List<string> m_shown;
+
+        /// <summary>
         /// Ticks the rows whose key alias is listed, then runs the step's action and answers its
-        /// progress dialog once the work is done. Returns the grid's rows.
+        /// messages and its progress dialog once the work is done. Returns the grid's rows.
         /// </summary>
         private DataTable runKeys(string cmdName, params string[] aliases)
         {
             ProgramKeyToRadio step = shown<ProgramKeyToRadio>(cmdName);
             DataTable rows = rowsOf(step, "dgvAllKeys");
             foreach (DataRow row in rows.Rows) row["chkSelect"] = aliases.Contains(row["KeyAlias"].ToString());
-            Dialogs.Answer(step.BtnProgram_Click, "btnOk", "btnOK");
+            m_shown = Dialogs.Answer(step.BtnProgram_Click, "btnOk", "btnOK");
             return rows;
         }
 
@@ -122,8 +127,8 @@ namespace EKF.Tests
         [Fact]
         public void NoRadioOrNothingTickedIsRefused()
         {
-            List<string> shown = Dialogs.Answer(() => runKeys("Cmd_ProgramKey"), "btnOK");
-            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_PleaseSelectProgramKey }, shown);
+            runKeys("Cmd_ProgramKey");
+            Assert.Equal(new[] { SecureFunc.Properties.Resources.P_PleaseSelectProgramKey }, m_shown);
 
             System.Environment.SetEnvironmentVariable("UNIRADIO_ATTACHED", "0");
             try
@@ -131,8 +136,8 @@ namespace EKF.Tests
                 Assert.True(RadioLink.waitFor(() => FenleRoController.Instance().ConnectStatus != Global.FenleRo.UniConnectStatus.UniConnectStatus_Connected));
                 string reason = "";
                 Assert.False(KVLAPIController.Instance().isSupportKVL(ref reason));
-                shown = Dialogs.Answer(() => runKeys("Cmd_ProgramKey", "Key0001"), "btnOK");
-                Assert.Equal(new[] { reason }, shown);
+                runKeys("Cmd_ProgramKey", "Key0001");
+                Assert.Equal(new[] { reason }, m_shown);
 
                 // Keys queued while no radio is connected fail once each, and the queue ends.
                 List<KeyProgramTaskStatus> failed = new List<KeyProgramTaskStatus>();
